@@ -2,9 +2,8 @@ using UnityEngine;
 using UnityEngine.Purchasing;
 using System;
 
-public partial class GameManager : Dalronor.EventHandler, IStoreListener
+public partial class GameManager : Nas.EventHandler, IStoreListener
 {
-    public GameData gamedata { get; set; }
 
     /// <summary>
     /// Handles whichever paid boost is waiting for confirmation. More than one flag can be set at

@@ -11,7 +11,7 @@ using UnityEngine.Purchasing;
 using UnityEngine.Advertisements;
 using System.Net.Sockets;
 
-public partial class GameManager : Dalronor.EventHandler, IStoreListener
+public partial class GameManager : Nas.EventHandler, IStoreListener
 {
 
     /// <summary>

@@ -10,17 +10,6 @@ using System.Security;
 public partial class GameManager : Nas.EventHandler, IStoreListener
 {
 
-    public GameData gamedata { get; set; }
-    public GameObject SecretaryUpConfirmObj;
-    public int npcGradeUpOn = 0, npcGradeUpIndex = 0;
-
-    public UIAtlas CharAtlas;
-    public UIAtlas CharAtlas_2;
-    public GameObject SecretaryInfo_Panel;
-
-    MiniServerRequester miniServerRequester;
-    string userId;      //미니서버 id
-    string ticket;          //미니서버 권한
 
     #region 비서
 
@@ -257,7 +246,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         // {4:F2} prints workTime with two decimals, so 50 becomes "50.00".
         SecretaryInfo_Panel.transform.FindChild("Work_Label").GetComponent<UILabel>().text = string.Format("{0}{1} {2} {3}{4:F2}{5}{6}", TextData[279], " :", npc.workDesc, "(", npc.workTime, TextData[280], ")");//담당업무 : 업무 (50.00초)
         SecretaryInfo_Panel.transform.FindChild("Grade_Label").GetComponent<UILabel>().text = string.Format("{0}{1} {2} {3}", TextData[281], " :", npc.Grade, TextData[282]);//성장 : (00) 레벨
-        // house is indexed by npc.houseId, so houseId must be within the 14 entries of the array
+        // house is indexed by npc.houseId, so houseId must be within the 23 entries of the array
         // or this line throws.
         SecretaryInfo_Panel.transform.FindChild("House_Label").GetComponent<UILabel>().text = string.Format("{0}{1} {2}", TextData[283], " :", house[npc.houseId].Name);//하우스 : 하우스이름
         SecretaryInfo_Panel.transform.FindChild("HouseMaxPlus_Label").GetComponent<UILabel>().text = string.Format("{0}{1} {2}{3}", TextData[284], " :", npc.houseNumPlus, TextData[11]);//최대보유 : +10개
@@ -450,26 +439,4 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
     #endregion
 
-    public GameObject Loading_Panel;
-    public string[] TextData;
-
-    /// <summary>
-    /// Holds 14 entries, so valid houseId values run from 0 to 13.
-    /// </summary>
-    public House[] house = new House[14];
-    public Npc npc_1 = new Npc();
-    public Npc npc_3 = new Npc();
-    public Npc npc_4 = new Npc();
-    public Npc npc_5 = new Npc();
-    public Npc npc_8 = new Npc();
-    public Npc npc_9 = new Npc();
-    public Npc npc_11 = new Npc();
-    public Npc npc_12 = new Npc();
-    public Npc npc_13 = new Npc();
-    public Npc npc_23 = new Npc();
-    public Npc npc_25 = new Npc();
-    public Npc npc_27 = new Npc();
-    public Npc npc_96 = new Npc();
-    public Npc npc_28 = new Npc();
-    public Npc npc_29 = new Npc();
 }

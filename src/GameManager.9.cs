@@ -13,7 +13,6 @@ using UnityEngine.Purchasing;
 
 public partial class GameManager : Nas.EventHandler, IStoreListener
 {
-	public GameObject StoryMode_Panel;
 	/// <summary>
 	/// Sets the page arrows and page label from whichever of Page_1, Page_2 or Page_3 is active.
 	/// The checks are independent ifs, so if several pages are active the last one checked wins. If
