@@ -13,7 +13,7 @@ namespace UnityEngine
         {
             public MonoBehaviour target;
             public string method;
-            public float due;
+            public double due;
             public float repeat;
         }
 
@@ -26,6 +26,8 @@ namespace UnityEngine
         public static string RequestedScene;
         public static readonly List<Exception> Errors = new List<Exception>();
 
+        // Game time, kept in double so that a second is thirty frames exactly.
+        internal static double now;
         internal static readonly List<Invocation> invokes = new List<Invocation>();
         internal static readonly List<Coroutine> coroutines = new List<Coroutine>();
         internal static readonly List<Object> destroyQueue = new List<Object>();
@@ -66,7 +68,8 @@ namespace UnityEngine
         public static void Frame()
         {
             Time.deltaTime = FrameStep * Time.timeScale;
-            Time.time += Time.deltaTime;
+            now += (double)FrameStep * Time.timeScale;
+            Time.time = (float)now;
 
             List<MonoBehaviour> scripts = Running().ToList();
             foreach (MonoBehaviour script in scripts.Where(s => awoken.Add(s)))
@@ -83,7 +86,7 @@ namespace UnityEngine
                 Call(script, "Update");
             }
 
-            foreach (Invocation invocation in invokes.Where(i => i.due <= Time.time).OrderBy(i => i.due).ToList())
+            foreach (Invocation invocation in invokes.Where(i => i.due <= now + 1e-6).OrderBy(i => i.due).ToList())
             {
                 if (invocation.repeat >= 0f)
                 {

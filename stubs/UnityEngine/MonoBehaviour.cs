@@ -10,12 +10,12 @@ namespace UnityEngine
 
         public void Invoke(string methodName, float time)
         {
-            Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, due = Time.time + time, repeat = -1f });
+            Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, due = Engine.now + time, repeat = -1f });
         }
 
         public void InvokeRepeating(string methodName, float time, float repeatRate)
         {
-            Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, due = Time.time + time, repeat = repeatRate });
+            Engine.invokes.Add(new Engine.Invocation { target = this, method = methodName, due = Engine.now + time, repeat = repeatRate });
         }
 
         public Coroutine StartCoroutine(IEnumerator routine)
