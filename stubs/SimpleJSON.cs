@@ -68,7 +68,7 @@ namespace SimpleJSON
 
         public static implicit operator string(JSONNode node)
         {
-            return node == null ? null : node.Value;
+            return (object)node == null ? null : node.Value;
         }
 
         public static implicit operator int(JSONNode node)
