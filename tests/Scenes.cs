@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
+using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -29,6 +30,37 @@ public static class Scenes
         Time.timeScale = 1f;
         Application.quit = false;
         typeof(Singleton<GameData>).GetField("instance", BindingFlags.NonPublic | BindingFlags.Static).SetValue(null, null);
+    }
+
+    // Registers a player in the start scene, with these gems on the server, and goes on to play.
+    public static Host Play(int gems = 0, string saveFolder = null)
+    {
+        string save = saveFolder ?? NewSaveFolder();
+        Host host = Open("start", save);
+        host.Wait(4);
+        host.Run("send GameStartManager GameStart");
+        host.Run("set InputName Player");
+        host.Run("send GameStartManager NickSubmit");
+        SetStat(save, "Diamond", gems);
+        host.Wait(1);
+        Assert.Equal("play", host.Scene);
+        return host;
+    }
+
+    public static JObject Server(string save)
+    {
+        return JObject.Parse(File.ReadAllText(Path.Combine(save, "miniserver.json")));
+    }
+
+    // Edits the server's file, as a tester does: the player's account gets the value.
+    public static void SetStat(string save, string stat, decimal value)
+    {
+        JObject server = Server(save);
+        foreach (JProperty account in server.Properties())
+        {
+            account.Value["stats"][stat] = value;
+        }
+        File.WriteAllText(Path.Combine(save, "miniserver.json"), server.ToString());
     }
 
     public static T Field<T>(object target, string name)

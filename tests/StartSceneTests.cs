@@ -34,18 +34,13 @@ public class StartSceneTests
         return host;
     }
 
-    static JObject Server(string save)
-    {
-        return JObject.Parse(File.ReadAllText(Path.Combine(save, "miniserver.json")));
-    }
-
     [Fact]
     public void FirstStartRegistersLogsInLoadsTheAccountAndOpensThePlayScene()
     {
         string save = Scenes.NewSaveFolder();
         Host host = Start(save, "Alice");
         Assert.Equal("play", host.Scene);
-        JProperty account = Server(save).Properties().Single();
+        JProperty account = Scenes.Server(save).Properties().Single();
         Assert.Equal(account.Name, PlayerPrefs.GetString("UserId", null));
         Assert.Equal((string)account.Value["key"], PlayerPrefs.GetString("UserKey", null));
         Assert.Equal((string)account.Value["ticket"], PlayerPrefs.GetString("Ticket", null));
@@ -63,7 +58,7 @@ public class StartSceneTests
         string save = Scenes.NewSaveFolder();
         Start(save, "Alice");
         string ticket = PlayerPrefs.GetString("Ticket", null);
-        JObject server = Server(save);
+        JObject server = Scenes.Server(save);
         JObject stats = (JObject)server.Properties().Single().Value["stats"];
         stats["Diamond"] = 50;
         stats["RentAdCnt"] = 3;
