@@ -113,7 +113,8 @@ public class Host
             }
             else if (typeof(Component).IsAssignableFrom(t))
             {
-                Component own = script.gameObject.GetComponent(t);
+                // The script's own components (its requester, SDKs), but never its own transform.
+                Component own = t == typeof(Transform) ? null : script.gameObject.GetComponent(t);
                 f.SetValue(script, own ?? Engine.SceneObject(f.Name).GetComponent(t));
             }
             else if (typeof(UnityEngine.Object).IsAssignableFrom(t))
