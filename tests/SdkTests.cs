@@ -68,4 +68,111 @@ public class SdkTests
         host.Wait(0.2f);
         Assert.DoesNotContain(text, Engine.Roots);
     }
+
+    static GameManager Game(Host host)
+    {
+        return host.Find("GameManager").GetComponent<GameManager>();
+    }
+
+    [Fact]
+    public void LoginAnswerOpensTheReservedWindowAndAsksForTips()
+    {
+        Host host = null;
+        string log = Printed(() => host = Scenes.Play());
+        Assert.Contains("currentActivity.loginSDK(" + PlayerPrefs.GetString("UserId", null) + ")", log);
+        Assert.Equal(2, log.Split("Advertisement.Initialize").Length);
+        Assert.Contains("currentActivity.OpenNotice()", Printed(() => host.Run("send GameManager LoginCallBackByAndroid 100000")));
+
+        host.Run("send GameManager ClickSDKEventCoupon");
+        log = Printed(() => host.Run("send GameManager LoginCallBackByAndroid 100000"));
+        Assert.Contains("currentActivity.OpenCustom(1007)", log);
+        Assert.Contains("currentActivity.GetTips()", log);
+    }
+
+    [Fact]
+    public void TipsTurnEachRedDotOnOrOffByItsCount()
+    {
+        Host host = Scenes.Open("play");
+        host.Frame();
+        host.Run("send GameManager GetTipsCallBackByAndroid {\"1002\":\"1\",\"1003\":\"0\",\"1004\":\"2\",\"1005\":\"0\",\"1006\":\"1\"}");
+        string[] dots = { "Achieve", "GemBox_2", "Rank", "Sing", "Invest" };
+        bool[] shown = { true, false, true, false, true };
+        for (int i = 0; i < dots.Length; i++)
+        {
+            Assert.Equal(shown[i], host.Find("Tab4_Panel/AddGrid/" + dots[i] + "/Tab_RedDot").activeSelf);
+        }
+    }
+
+    [Fact]
+    public void SdkAdPlaysTheVideoAndCountsItOnTheServer()
+    {
+        Host host = Scenes.Play();
+        string save = Engine.SaveFolder;
+        host.Run("send GameManager ButtonClickCallBackByAndroid seeAd");
+        Assert.DoesNotContain("MintegralSDK", Printed(() => host.Wait(0.1f)));
+
+        string log = Printed(() => host.Run("send GameManager ButtonClickCallBackByAndroid seeAd&target=3"));
+        Assert.Contains("MintegralShowVideoCloseEvent...3", log);
+        Assert.False(host.Find("Loading_Panel").activeSelf);
+        host.Wait(0.1f);
+        Assert.Equal(1m, (decimal)Scenes.Server(save).Properties().Single().Value["stats"]["KPlusAdCnt"]);
+    }
+
+    [Fact]
+    public void RewardMessagesGivenOnTheServerArriveInTheGame()
+    {
+        Host host = Scenes.Play(5);
+        string save = Engine.SaveFolder;
+        JObject server = Scenes.Server(save);
+        server.Properties().Single().Value["listmsg"] = JArray.Parse(
+            "[{\"itemid\":3,\"itemcnt\":20,\"reqcode\":\"a\"},{\"itemid\":16,\"itemcnt\":2,\"reqcode\":\"b\"},{\"itemid\":4,\"itemcnt\":28,\"reqcode\":\"c\"}]");
+        File.WriteAllText(Path.Combine(save, "miniserver.json"), server.ToString());
+        GameManager game = Game(host);
+        int addReset = game.gamedata.AddReset;
+
+        host.Run("send GameManager ButtonClickCallBackByAndroid closeSDK");
+        host.Wait(0.5f);
+        Assert.Equal(25, game.gamedata.gem);
+        Assert.Equal(addReset + 2, game.gamedata.AddReset);
+        Assert.Equal(1000m, Math.Round(game.gamedata.TotalMoney));
+        Assert.Empty(Scenes.Server(save).Properties().Single().Value["listmsg"]);
+
+        host.Run("send GameManager ClickIncreaseSecretary");
+        host.Wait(0.1f);
+        Assert.Equal(1m, (decimal)Scenes.Server(save).Properties().Single().Value["stats"]["AssiCnt"]);
+    }
+
+    [Fact]
+    public void PlayersSignInAndOutOnBothPhones()
+    {
+        Host host = Scenes.Open("play");
+        host.Frame();
+        GameManager game = Game(host);
+        game.LogoutGPGS();
+        Assert.Null(game.GetNameGPGS());
+        GamecenterSocial gamecenter = Scenes.Field<GamecenterSocial>(game, "platformSocial");
+        Assert.Equal(string.Empty, gamecenter.GetUserId());
+
+        game.LoginGPGS();
+        Assert.True(game.bLogin);
+        Assert.NotNull(game.GetNameGPGS());
+        Assert.NotEqual(string.Empty, gamecenter.GetUserId());
+
+        game.LogoutGPGS();
+        Assert.False(game.bLogin);
+        Assert.Null(game.GetNameGPGS());
+        gamecenter.Authenticate();
+        Assert.NotEqual(string.Empty, gamecenter.GetUserId());
+    }
+
+    [Fact]
+    public void PausingTheAppSavesTheGame()
+    {
+        Host host = Scenes.Open("play");
+        host.Wait(0.5f);
+        string saved = EncryptedPlayerPrefs.GetString("SaveData", "");
+        host.Wait(2);
+        host.Run("send GameManager OnApplicationPause");
+        Assert.NotEqual(saved, EncryptedPlayerPrefs.GetString("SaveData", ""));
+    }
 }
