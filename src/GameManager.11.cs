@@ -289,12 +289,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
     void houseSumNum()
     {
-        int sum = 0;
-        for (int i = 1; i <= HouseMax; i++)
-        {
-            sum += house[i].Num;
-        }
-        gamedata.HouseSumNum = sum;
+        gamedata.HouseSumNum = house.Skip(1).Sum(h => h.Num);
     }
 
     void InfoPanel()
@@ -326,23 +321,72 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         m_StoreExtensionProvider = extensions;
     }
 
+    // 열린 창이 있으면 닫고, 없으면 종료를 묻는다
     void GameBack()
     {
-        throw new NotImplementedException("issue 4");
+        // 확인창과 스스로 닫는 창은 제 닫기로
+        GameObject[] owned = { ConfirmBtn2_Panel, ConfirmBtn3_Panel, SecretaryArrange_Panel, BurnSafety_Panel };
+        Action[] close = { ConfirmBTN2_CancelBtn, ConfirmBTN3_CancelBtn, SecretaryArrange_Open, BurnSafety };
+        for (int i = 0; i < owned.Length; i++)
+        {
+            if (owned[i].activeSelf)
+            {
+                close[i]();
+                return;
+            }
+        }
+        GameObject[] panels = { SecretaryInfo_Panel, GameGuide_Panel, Option_Panel, GemShop_Panel, LoanPayBack_Panel, Reset_Panel,
+            GradeDesc_Panel, StoryMode_Panel, Union_Panel, Company_Panel, Country_Panel, IllumiInfo_Panel };
+        foreach (GameObject panel in panels)
+        {
+            if (panel.activeSelf)
+            {
+                SoundEffect_Select(13);
+                panel.SetActive(false);
+                TimeScaleFactor = 1f;
+                return;
+            }
+        }
+        Confirm_Btn2(1);
     }
 
+    // 리셋 확인창(8)이 약속한 것을 준다: 가진 부동산 종류마다 보석 3개, 22종 모두면 보너스 부동산
     void ResetPanel()
     {
-        throw new NotImplementedException("issue 4");
+        int ReBonus = ResetBonusHouse();
+        int AddBonus = 0;
+        if (ReBonus >= 22) { AddBonus = ReBonus + 3; }
+        if (gamedata.ResetHouseBonus + AddBonus > 1000) { AddBonus = 0; }
+        int gemtotal = ReBonus * 3;
+
+        // 리셋하기 전에 다시 열어도 한 번만 준다 (GameReset 이 ResetOn 을 지운다)
+        if (gamedata.ResetOn == 0)
+        {
+            gamedata.ResetOn = 1;
+            gamedata.ResetHouseBonus += AddBonus;
+            // 보석은 서버가 더하고 UpdateCallBack(AdDiamond)이 받는다
+            if (gemtotal > 0)
+            {
+                miniServerRequester.RequestUpdate(userId, ticket, MiniServerRequester.StatType.AdDiamond, gamedata.gem, gemtotal, UpdateCallBack);
+            }
+        }
+        Reset_Panel.SetActive(true);
+        Reset_Panel.transform.FindChild("Gem_Label").GetComponent<UILabel>().text = string.Format("{0} {1}", gemtotal, TextData[8]);
+        Reset_Panel.transform.FindChild("BonusHouse_Label").GetComponent<UILabel>().text = string.Format("+{0}{1}", AddBonus, TextData[11]);
+        GameInit();
+        SaveData();
     }
 
+    // 가진 부동산 종류 수
     int ResetBonusHouse()
     {
-        throw new NotImplementedException("issue 4");
+        return house.Skip(1).Count(h => h.Num >= 1);
     }
 
+    // 퇴사: 퇴사 버튼, 최대보유(+10), 대표 비서(없음)를 다시 보인다
     void LeftCompany()
     {
-        throw new NotImplementedException("issue 4");
+        GameInit();
+        Manager_Set();
     }
 }
