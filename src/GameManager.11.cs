@@ -38,7 +38,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         {
             decimal price = 30000000m * i * i * i;
             house[i] = new House(i, "House_" + i, 0, price, price * 0.6m, price / 250, 10 + 5 * i, 10 * i, "house_" + i, "houseThumb_" + i, 0, "HouseDesc_" + i);
-            house[i].Cooltime = 10 + 5 * i;
+            house[i].Cooltime = house[i].CooltimeNow = 10 + 5 * i;
         }
         for (int i = 1; i <= ItemMax; i++)
         {

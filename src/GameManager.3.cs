@@ -184,6 +184,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
 		if (GemGetCheck == true)
 		{
+			GemGetCheck = false;
 			if (GemGetCoolTime >= 1)
 			{
 				TimeScaleFactor = 1f;
@@ -293,6 +294,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 		}
 		if (AddResetRun == true)
 		{
+			AddResetRun = false;
 			GemGetCoolTimePlus = 0;
 			GemGetCoolTime = 0;
 
