@@ -7,11 +7,9 @@ namespace UnityEngine.Advertisements
     public static class Advertisement
     {
         public static bool isSupported = true;
-        public static bool isInitialized;
 
         public static void Initialize(string gameId, bool testMode)
         {
-            isInitialized = true;
             Debug.Log("Advertisement.Initialize " + gameId);
         }
 
