@@ -46,7 +46,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         }
         for (int i = 1; i <= CompanyMax; i++)
         {
-            company[i] = new Company { Name = "Company_" + i, TotalPrice = 1000000000m * i * i * i, MonthProfitPrice = 10000000m * i * i * i, Cooltime = 30 + 10 * i, CooltimeNow = 30 + 10 * i };
+            company[i] = new Company { Name = "Company_" + i, TotalPrice = 1000000000m * i * i * i, MonthProfitPrice = CompanyProfit(i), Cooltime = 30 + 10 * i, CooltimeNow = 30 + 10 * i };
         }
         for (int i = 1; i <= CountryMax; i++)
         {
