@@ -292,7 +292,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
     static readonly int[] EventStepMax = { 5, 6, 6, 7, 6, 6, 5, 4, 5, 5, 5, 5, 3, 5, 5 };
 
-    // 쉬는 중이 아니면, 담당 부동산을 가진 비서 중 단계가 남은 첫 비서의 다음 이벤트를 연다 (보이는 동안 시간은 멈춘다)
+    // 쉬는 중이 아니면, 담당 부동산을 가진 비서 중 단계가 남은 첫 비서의 다음 이벤트를 연다
     void Event_Check(string type)
     {
         if (ActionCoolTimeNow > 0 || GradeUpCoolTimeNow > 0)
@@ -306,7 +306,6 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
             if (npc.eventStep < EventStepMax[k] && house[npc.houseId].Num >= 1)
             {
                 npc.eventStep++;
-                TimeScaleFactor = 0;
                 Event_Panel.SetActive(true);
                 Event_Image.spriteName = npc.imagePortrait;
                 Event_Text.text = npc.name;
@@ -332,14 +331,13 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         return true;
     }
 
-    // 이벤트가 5초 보이면 닫고 시간을 다시 돌리며, 다음 이벤트까지 30초 쉰다
+    // 이벤트가 5초 보이면 닫고, 다음 이벤트까지 30초 쉰다
     void EventEnd()
     {
         if (EventSecond() && --GradeUpCoolTimeNow <= 0)
         {
             Event_Panel.SetActive(false);
             Dialog_Panel.SetActive(false);
-            TimeScaleFactor = 1;
             ActionCoolTimeNow = 30;
         }
     }

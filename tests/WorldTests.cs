@@ -188,7 +188,7 @@ public class WorldTests
     }
 
     [Fact]
-    public void OwningASecretarysHouseStartsHerNextEventWhichStopsTimeEndsAndRestsAMonth()
+    public void OwningASecretarysHouseStartsHerNextEventWhichEndsAndRestsAMonth()
     {
         GameManager game = Start(out Host host);
         Assert.False(game.Event_Panel.activeSelf);
@@ -201,10 +201,9 @@ public class WorldTests
         Assert.Equal(game.npc_1.image_1, game.Character_Center.spriteName);
 
         host.Wait(4);
-        Assert.Equal(0f, Scenes.Field<float>(game, "TimeScaleFactor"));
+        Assert.True(game.Dialog_Panel.activeSelf);
         host.Wait(2);
         Assert.False(game.Dialog_Panel.activeSelf);
-        Assert.Equal(1f, Scenes.Field<float>(game, "TimeScaleFactor"));
         host.Wait(27);
         Assert.Equal(step + 1, game.npc_1.eventStep);
         host.Wait(3);
