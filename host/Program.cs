@@ -179,9 +179,11 @@ public class Host
                 {
                     input.text = rest;
                 }
-                else
+                // A scene object gains both widgets: the text goes to the label too.
+                UILabel label = target.GetComponent<UILabel>();
+                if (label != null)
                 {
-                    target.GetComponent<UILabel>().text = rest;
+                    label.text = rest;
                 }
                 break;
             case "key":

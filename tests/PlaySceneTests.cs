@@ -5,12 +5,12 @@ using Xunit;
 
 public class PlaySceneTests
 {
-    static GameManager Game(Host host)
+    internal static GameManager Game(Host host)
     {
         return host.Find("GameManager").GetComponent<GameManager>();
     }
 
-    static string Label(Host host, string path)
+    internal static string Label(Host host, string path)
     {
         return host.Find(path).GetComponent<UILabel>().text;
     }
