@@ -2,7 +2,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
-using static PlaySceneTests;
+using static Scenes;
 
 // The game day (issue 5): houses, money, gems and the paid boosts, through dayUpdate and the dialogs.
 public class DayTests
@@ -21,11 +21,6 @@ public class DayTests
     static int Private(GameManager game, string name)
     {
         return Scenes.Field<int>(game, name);
-    }
-
-    static decimal Diamond(string save)
-    {
-        return (decimal)Scenes.Server(save).Properties().Single().Value["stats"]["Diamond"];
     }
 
     // Runs whole days (one a second) until the day of the month is reached.
@@ -167,20 +162,20 @@ public class DayTests
 
         Press(host, "Confirm_Btn2 6", "ConfirmBTN2_ConfirmBtn");
         Assert.Equal(1, game.gamedata.gem);
-        Assert.Equal(1, Diamond(save));
+        Assert.Equal(1, Stat("Diamond"));
         Assert.Equal("获得1个宝石。", Label(host, "SystemMessageText"));
         Assert.InRange(Private(game, "GemGetCoolTime"), 29, 30);
 
         Press(host, "Confirm_Btn2 6", "ConfirmBTN2_ConfirmBtn");
         Assert.Equal("T3749", Label(host, "SystemMessageText"));
-        Assert.Equal(1, Diamond(save));
+        Assert.Equal(1, Stat("Diamond"));
 
         Press(host, "Confirm_Btn2 12", "ConfirmBTN2_ConfirmBtn");
         Assert.Equal(0, Private(game, "GemGetCoolTime"));
         Press(host, "Confirm_Btn2 10", "ConfirmBTN2_ConfirmBtn");
-        Assert.Equal(1, Diamond(save));
+        Assert.Equal(1, Stat("Diamond"));
         Press(host, "Confirm_Btn2 6", "ConfirmBTN2_ConfirmBtn");
-        Assert.Equal(2, Diamond(save));
+        Assert.Equal(2, Stat("Diamond"));
         Assert.Equal(0, game.gamedata.AddReset);
         Assert.InRange(Private(game, "GemGetCoolTime"), 29, 30);
     }
@@ -204,7 +199,7 @@ public class DayTests
 
         Press(host, "Confirm_Btn3 3", "ConfirmBTN3_ConfirmBtn2");
         Assert.Equal("T3738", Label(host, "SystemMessageText"));
-        Assert.Equal(2, Diamond(save));
+        Assert.Equal(2, Stat("Diamond"));
         Assert.Equal(0, Private(game, "SpeedDay"));
     }
 
@@ -244,7 +239,7 @@ public class DayTests
         Scenes.SetStat(save, "Diamond", 5);
         Press(host, "MiniRetry");
         Assert.False(host.Find("UpdateFail_Panel").activeSelf);
-        Assert.Equal(3, Diamond(save));
+        Assert.Equal(3, Stat("Diamond"));
         Assert.Equal(720, Private(game, "SpeedDay"));
         day = game.gamedata.Day;
         host.Wait(1);

@@ -3,26 +3,10 @@ using System.Reflection;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 public class PlaySceneTests
 {
-    internal static GameManager Game(Host host)
-    {
-        return host.Find("GameManager").GetComponent<GameManager>();
-    }
-
-    internal static string Label(Host host, string path)
-    {
-        return host.Find(path).GetComponent<UILabel>().text;
-    }
-
-    // Only members of the issues still open (the server's, the day's, the companies', the
-    // secretaries') may throw.
-    static void NoOtherErrors()
-    {
-        Assert.All(Engine.Errors, e => Assert.Matches("^issue [3567]$", e.Message));
-    }
-
     // A start whose first frame presses Escape: the quit dialog stops the clock before the first
     // day, so the values stand as loaded.
     static GameManager StartStopped(string save)
@@ -52,7 +36,7 @@ public class PlaySceneTests
         Assert.Equal(22, host.Find("HouseListGrid").transform.Count());
         Assert.Equal(1, PlayerPrefs.GetInt("init"));
         Assert.NotNull(typeof(GameManager).GetField("m_StoreController", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null));
-        NoOtherErrors();
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -116,7 +100,7 @@ public class PlaySceneTests
         Assert.True(Application.quit);
         Assert.Equal(9, (int)SaveText()["gamedata_"]["Day"]);
         Assert.Equal("ui_normal", game.audio.played.Last().name);
-        NoOtherErrors();
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -156,6 +140,6 @@ public class PlaySceneTests
         Assert.Equal(5000000m, (decimal)data["TotalMoney"]);
         Assert.Equal(20, (int)data["ResetHouseBonus"]);
         Assert.Equal(0, (int)data["ResetOn"]);
-        NoOtherErrors();
+        Assert.Empty(Engine.Errors);
     }
 }

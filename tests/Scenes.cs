@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Reflection;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
@@ -45,6 +46,22 @@ public static class Scenes
         host.Wait(1);
         Assert.Equal("play", host.Scene);
         return host;
+    }
+
+    public static GameManager Game(Host host)
+    {
+        return host.Find("GameManager").GetComponent<GameManager>();
+    }
+
+    public static string Label(Host host, string path)
+    {
+        return host.Find(path).GetComponent<UILabel>().text;
+    }
+
+    // A stat of the player's account in the server's file.
+    public static decimal Stat(string stat)
+    {
+        return (decimal)Server(Engine.SaveFolder).Properties().Single().Value["stats"][stat];
     }
 
     public static JObject Server(string save)

@@ -4,6 +4,7 @@ using System.Linq;
 using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 public class SdkTests
 {
@@ -69,11 +70,6 @@ public class SdkTests
         Assert.DoesNotContain(text, Engine.Roots);
     }
 
-    static GameManager Game(Host host)
-    {
-        return host.Find("GameManager").GetComponent<GameManager>();
-    }
-
     [Fact]
     public void LoginAnswerOpensTheReservedWindowAndAsksForTips()
     {
@@ -107,7 +103,6 @@ public class SdkTests
     public void SdkAdPlaysTheVideoAndCountsItOnTheServer()
     {
         Host host = Scenes.Play();
-        string save = Engine.SaveFolder;
         host.Run("send GameManager ButtonClickCallBackByAndroid seeAd");
         Assert.DoesNotContain("MintegralSDK", Printed(() => host.Wait(0.1f)));
 
@@ -115,7 +110,7 @@ public class SdkTests
         Assert.Contains("MintegralShowVideoCloseEvent...3", log);
         Assert.False(host.Find("Loading_Panel").activeSelf);
         host.Wait(0.1f);
-        Assert.Equal(1m, (decimal)Scenes.Server(save).Properties().Single().Value["stats"]["KPlusAdCnt"]);
+        Assert.Equal(1m, Stat("KPlusAdCnt"));
     }
 
     [Fact]
@@ -139,7 +134,7 @@ public class SdkTests
 
         host.Run("send GameManager ClickIncreaseSecretary");
         host.Wait(0.1f);
-        Assert.Equal(1m, (decimal)Scenes.Server(save).Properties().Single().Value["stats"]["AssiCnt"]);
+        Assert.Equal(1m, Stat("AssiCnt"));
     }
 
     [Fact]

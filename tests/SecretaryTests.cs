@@ -1,15 +1,10 @@
 using System.Linq;
 using UnityEngine;
 using Xunit;
-using static PlaySceneTests;
+using static Scenes;
 
 public class SecretaryTests
 {
-    static decimal Server(string stat)
-    {
-        return (decimal)Scenes.Server(Engine.SaveFolder).Properties().Single().Value["stats"][stat];
-    }
-
     // Opens the info panel for secretary n, as the house panel's button does.
     static void Info(Host host, int n)
     {
@@ -53,8 +48,8 @@ public class SecretaryTests
         Assert.Equal("char_3_1", host.Find("CharacterImage").GetComponent<UISprite>().spriteName);
         Assert.Equal("Nick_3_1 - Npc_3", Label(host, "CharacterImage/Name_Label"));
         Assert.Equal(50, game.gamedata.gem);
-        Assert.Equal(50, Server("Diamond"));
-        Assert.Equal(1, Server("AssiCnt"));
+        Assert.Equal(50, Stat("Diamond"));
+        Assert.Equal(1, Stat("AssiCnt"));
         Assert.Equal(5 + game.npc_3.houseNumPlus, game.gamedata.HouseMaxNum);
 
         host.Run("send GameManager SecretaryImage_change SecretaryInfo_Panel/CharImage_Button_2");
@@ -64,7 +59,7 @@ public class SecretaryTests
         host.Wait(0.1f);
         Assert.Equal(0, game.npc_3.GemOpen_2);
         Assert.Equal(1, game.npc_3.representNum);
-        Assert.Equal(50, Server("Diamond"));
+        Assert.Equal(50, Stat("Diamond"));
     }
 
     [Fact]
@@ -80,8 +75,8 @@ public class SecretaryTests
         Assert.Equal("Npc_3 T281 : 1 T282", Label(host, "SecretaryUpSuccessObj/Grade_Label"));
         Assert.Equal(7.2f, game.npc_3.TradeTimeReduce, 3);
         Assert.Equal(12 * 199 / 200f, game.npc_3.workTime, 3);
-        Assert.Equal(10, Server("Diamond"));
-        Assert.Equal(1, Server("AssiMaxLv"));
+        Assert.Equal(10, Stat("Diamond"));
+        Assert.Equal(1, Stat("AssiMaxLv"));
 
         // The next grade costs 20: the server has too few and refuses.
         host.Run("send GameManager SecreGradeUpConfirm_Confirm_Btn SecretaryUpConfirmObj");
@@ -117,7 +112,6 @@ public class SecretaryTests
         Assert.True(game.gamedata.Day > day);
     }
 
-    // Needs the day of issues 5 and 6: the work is chosen after their members in dayUpdate.
     [Fact]
     public void AfterItsWorkTimeASecretarySettlesAHouseRequestThenAtCompaniesCutsAnMACooldown()
     {
@@ -141,7 +135,6 @@ public class SecretaryTests
         Assert.True(40 - game.company[1].CooltimeNow > 50 - game.company[2].CooltimeNow + 1);
     }
 
-    // Needs the day of issues 5 and 6: Manager_Talk comes after their members in dayUpdate.
     [Fact]
     public void TheManagerSaysALineFromItsOwnRangeOfTheTextTableAndNoManagerSaysNothing()
     {

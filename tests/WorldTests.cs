@@ -2,6 +2,7 @@ using System.Linq;
 using System.Reflection;
 using UnityEngine;
 using Xunit;
+using static Scenes;
 
 // The game day's companies, countries and land, illuminati, auction and story events (issue 6).
 public class WorldTests
@@ -11,23 +12,12 @@ public class WorldTests
     {
         host = Scenes.Open("play");
         host.Wait(0.1f);
-        return host.Find("GameManager").GetComponent<GameManager>();
+        return Game(host);
     }
 
     static void Set(GameManager game, string field, object value)
     {
         typeof(GameManager).GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(game, value);
-    }
-
-    static string Label(Host host, string path)
-    {
-        return host.Find(path).GetComponent<UILabel>().text;
-    }
-
-    // Only the members of the issues still open beside this one (houses, secretaries) may throw.
-    static void NoOtherErrors()
-    {
-        Assert.All(Engine.Errors, e => Assert.Matches("^issue [57]$", e.Message));
     }
 
     [Fact]
@@ -80,8 +70,7 @@ public class WorldTests
         Assert.Equal(money + game.company[3].TotalPrice * 0.35m, game.gamedata.TotalMoney);
         Assert.Equal(0, game.company[3].MAPer);
 
-        // A company in hand opens again whatever the money; the pay comes at the day's end, after
-        // the houses' and the manager's members (issues 5 and 7).
+        // A company in hand opens again whatever the money; the pay comes at the day's end.
         game.company[2].MAPer = 100;
         game.gamedata.TotalMoney = 0;
         game.gamedata.Day = 6;
@@ -89,7 +78,7 @@ public class WorldTests
         Assert.True(host.Find("CompanyTab_Panel/CompanyListGrid/CompanyListBox_2/MA").activeSelf);
         Assert.False(host.Find("CompanyTab_Panel/CompanyListGrid/CompanyListBox_3/MA").activeSelf);
         Assert.Equal(game.company[2].MonthProfitPrice / 60, game.gamedata.TotalMoney);
-        NoOtherErrors();
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -114,7 +103,7 @@ public class WorldTests
         Assert.Equal(price[0] / 100 * 1.1m + price[1] / 100, game.country[1].EstateProfit);
         Assert.Equal(0, game.country[1].LandAutoBuy);
 
-        // The day's end, after the houses' and the manager's members (issues 5 and 7).
+        // The day's end.
         Assert.Equal(4, game.city[1].Cooltime);
         game.CountrySubTabList.SetActive(true);
         host.Wait(1);
@@ -126,7 +115,7 @@ public class WorldTests
         host.Run("send GameManager ConfirmBTN3_ConfirmBtn1");
         Assert.Equal(15, game.country[1].LandAutoBuy);
         Assert.Equal("15 T4766", Label(host, "Country_Panel/AutoBuy_Label"));
-        NoOtherErrors();
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -159,9 +148,9 @@ public class WorldTests
         Assert.Equal(hit.DefenceState == 1, host.Find("Illumi_AttackResult_Paenl/Defence_Success").activeSelf);
         Assert.Equal("attack", game.audio.played.Last().name);
 
-        // Each day's end, after the houses' and the manager's members (issues 5 and 7).
+        // Each day's end.
         Assert.Equal(6, game.Illuminati[2].LeveragePercent);
-        NoOtherErrors();
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -184,7 +173,7 @@ public class WorldTests
         game.gamedata.Day = 2;
         host.Wait(1);
         Assert.False(game.Auction_Btn.activeSelf);
-        NoOtherErrors();
+        Assert.Empty(Engine.Errors);
     }
 
     [Fact]
@@ -208,6 +197,6 @@ public class WorldTests
         Assert.Equal(step + 1, game.npc_1.eventStep);
         host.Wait(3);
         Assert.Equal(step + 2, game.npc_1.eventStep);
-        NoOtherErrors();
+        Assert.Empty(Engine.Errors);
     }
 }
