@@ -284,12 +284,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         Auction_Btn.SetActive(left > 0);
     }
 
-    // 이벤트 차례의 비서와 채용에 필요한 단계 (SecretaryInfo_Update 의 ST)
-    Npc[] EventNpc()
-    {
-        return new Npc[] { npc_1, npc_3, npc_4, npc_9, npc_12, npc_13, npc_5, npc_11, npc_96, npc_8, npc_23, npc_25, npc_27, npc_28, npc_29 };
-    }
-
+    // Secretaries() 차례로 채용에 필요한 단계 (SecretaryInfo_Update 의 ST)
     static readonly int[] EventStepMax = { 5, 6, 6, 7, 6, 6, 5, 4, 5, 5, 5, 5, 3, 5, 5 };
 
     // 쉬는 중이 아니면, 담당 부동산을 가진 비서 중 단계가 남은 첫 비서의 다음 이벤트를 연다
@@ -299,7 +294,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         {
             return;
         }
-        Npc[] npcs = EventNpc();
+        Npc[] npcs = Secretaries();
         for (int k = 0; k < npcs.Length; k++)
         {
             Npc npc = npcs[k];
