@@ -74,9 +74,10 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
                     nickname_1 = "Nick_" + n + "_1", nickname_2 = "Nick_" + n + "_2", nickname_3 = "Nick_" + n + "_3", nickname_4 = "Nick_" + n + "_4",
                     image_1 = "char_" + n + "_1", image_2 = "char_" + n + "_2", image_3 = "char_" + n + "_3", image_4 = "char_" + n + "_4",
                     Price_1 = 100, Price_2 = 200, Price_3 = 300, Price_4 = 400,
-                    houseId = NpcHouse[k], representMax = NpcLook[k], monthPay = 500000m * (k + 1), houseNumPlus = 1 + k / 2,
-                    TradeTimeReduce = 5 + k, workTime = 10 + k
+                    houseId = NpcHouse[k], representMax = NpcLook[k], monthPay = 500000m * (k + 1)
                 };
+                // 능력치는 레벨 0 의 값
+                SecreStat(npc);
                 GetType().GetField("npc_" + n).SetValue(this, npc);
             }
         }

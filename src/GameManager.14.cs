@@ -119,7 +119,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         SecreStat(npc_96);
     }
 
-    // 능력치 = 표의 기본값 (레벨 0, DataInit 과 같다) + 성장 레벨, 특수 모습
+    // 능력치 = 표의 기본값 + 성장 레벨, 특수 모습
     void SecreStat(Npc npc)
     {
         int k = Array.IndexOf(NpcNum, Convert.ToInt32(npc.imagePortrait.Substring(9)));
