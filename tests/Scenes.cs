@@ -72,10 +72,21 @@ public static class Scenes
     // Edits the server's file, as a tester does: the player's account gets the value.
     public static void SetStat(string save, string stat, decimal value)
     {
+        EditAccounts(save, account => account["stats"][stat] = value);
+    }
+
+    // The player's reward messages, as a JSON list of {itemid, itemcnt, reqcode}.
+    public static void SetMessages(string save, string messages)
+    {
+        EditAccounts(save, account => account["listmsg"] = JArray.Parse(messages));
+    }
+
+    static void EditAccounts(string save, Action<JToken> edit)
+    {
         JObject server = Server(save);
         foreach (JProperty account in server.Properties())
         {
-            account.Value["stats"][stat] = value;
+            edit(account.Value);
         }
         File.WriteAllText(Path.Combine(save, "miniserver.json"), server.ToString());
     }

@@ -31,9 +31,7 @@ public class SdkTests
         string save = Scenes.NewSaveFolder();
         Host host = Scenes.Open("example", save);
         host.Frame();
-        JObject server = Scenes.Server(save);
-        server["111111"]["listmsg"] = JArray.Parse("[{\"itemid\":3,\"itemcnt\":7,\"reqcode\":\"r1\"}]");
-        File.WriteAllText(Path.Combine(save, "miniserver.json"), server.ToString());
+        Scenes.SetMessages(save, "[{\"itemid\":3,\"itemcnt\":7,\"reqcode\":\"r1\"}]");
         string log = Printed(() => host.Wait(1));
         Assert.Contains("MiniServer Proc Msg Success..", log);
         Assert.Contains("MiniServer Load Success..", log);
@@ -118,10 +116,8 @@ public class SdkTests
     {
         Host host = Scenes.Play(5);
         string save = Engine.SaveFolder;
-        JObject server = Scenes.Server(save);
-        server.Properties().Single().Value["listmsg"] = JArray.Parse(
+        Scenes.SetMessages(save,
             "[{\"itemid\":3,\"itemcnt\":20,\"reqcode\":\"a\"},{\"itemid\":16,\"itemcnt\":2,\"reqcode\":\"b\"},{\"itemid\":4,\"itemcnt\":28,\"reqcode\":\"c\"}]");
-        File.WriteAllText(Path.Combine(save, "miniserver.json"), server.ToString());
         GameManager game = Game(host);
         int addReset = game.gamedata.AddReset;
 

@@ -58,11 +58,8 @@ public class StartSceneTests
         string save = Scenes.NewSaveFolder();
         Start(save, "Alice");
         string ticket = PlayerPrefs.GetString("Ticket", null);
-        JObject server = Scenes.Server(save);
-        JObject stats = (JObject)server.Properties().Single().Value["stats"];
-        stats["Diamond"] = 50;
-        stats["RentAdCnt"] = 3;
-        File.WriteAllText(Path.Combine(save, "miniserver.json"), server.ToString());
+        Scenes.SetStat(save, "Diamond", 50);
+        Scenes.SetStat(save, "RentAdCnt", 3);
 
         Host host = Start(save);
         Assert.Equal("play", host.Scene);
