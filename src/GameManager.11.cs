@@ -132,8 +132,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         GemText.text = string.Format("{0} {1}", gamedata.gem, TextData[8]);
         HouseMaxNum_Text.text = string.Format("{0} / {1}", gamedata.HouseSumNum, gamedata.HouseMaxNum);
         WorkMonthMoneyText.text = string.Format("{0} {1}", TextData[4], moneyPrintString(gamedata.WorkMonthMoney));
-        // 하루에 막대의 1/30, Update 가 그 사이를 채운다
-        Day_Progress.value = gamedata.Day * 0.0333f;
+        // 하루에 막대의 1/30, Update 가 막대를 채운다
         DayProgress = 0.0333f;
         LeftCompany_BTN.SetActive(gamedata.Company == 0);
     }
@@ -232,6 +231,9 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
             }
         }
         GameInit();
+        // 불러온 대표 비서와 비서 아이콘
+        Manager_Set();
+        SecreIcon_WorkPosition();
     }
 
     static ulong ReputationGradePoint(int grade)

@@ -16,13 +16,13 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         }
     }
 
-    // 25일: 원래 값과의 차이를 반으로 줄인다
+    // 25일: 원래 값으로 돌아간다
     void HousePriceUpDownBal()
     {
         for (int i = 1; i <= HouseMax; i++)
         {
-            house[i].Price = (house[i].Price + house[i].StandardPrice) / 2;
-            house[i].RentPrice = (house[i].RentPrice + house[i].StandardRentPrice) / 2;
+            house[i].Price = house[i].StandardPrice;
+            house[i].RentPrice = house[i].StandardRentPrice;
         }
     }
 

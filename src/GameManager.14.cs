@@ -216,8 +216,14 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         }
         if (npc.WorkPosition == 2 && country[1].Open == 1)
         {
-            LandCooltime();
-            return TextData[1008];
+            for (int j = 1; j <= CityMax; j++)
+            {
+                if (city[j].Cooltime > 0)
+                {
+                    LandCooltime();
+                    return TextData[1008];
+                }
+            }
         }
         return null;
     }

@@ -1,6 +1,8 @@
 // Stand-in for the game server's client component (MiniServerRequester), with the server itself:
-// accounts with their stats and message lists live in miniserver.json in the save folder, and
-// each reply reaches its callback on the next frame.
+// accounts with their stats and message lists live in miniserver.json in the save folder. The
+// requests are served one at a time in the order sent, each reply reaching its callback on the
+// next frame at the soonest; a refused update holds the ones sent after it until its retry is
+// accepted.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -62,8 +64,20 @@ public class MiniServerRequester : MonoBehaviour
         public string reqcode;
     }
 
-    StatType previousStat;
-    Action<string, string, Action<MiniServerResult>> previousUpdate;
+    // A request waiting its turn; an update also keeps its stat and how to send it again.
+    class Request
+    {
+        public Func<Dictionary<string, Account>, MiniServerResult> work;
+        public Action<MiniServerResult> callback;
+        public StatType stat;
+        public Action<string, string, Action<MiniServerResult>> again;
+    }
+
+    // Requests not yet served, in the order they are served.
+    readonly List<Request> queue = new List<Request>();
+    // The update whose reply came last; while it stands refused, the requests after it wait.
+    Request previous;
+    bool held;
 
     public void RequestRegister(string deviceId, string userId, string userName, Action<MiniServerResult> callback)
     {
@@ -151,13 +165,16 @@ public class MiniServerRequester : MonoBehaviour
     // Whether the update whose reply came last changed Diamond.
     public bool IsDiamondUpdatePrevious()
     {
-        return Key(previousStat) == "Diamond";
+        return previous != null && Key(previous.stat) == "Diamond";
     }
 
-    // Sends the update whose reply came last again.
+    // Sends the update whose reply came last again, ahead of the requests it holds.
     public void RetryPreviousUpdate(string userId, string ticket, Action<MiniServerResult> callback)
     {
-        previousUpdate(userId, ticket, callback);
+        previous.again(userId, ticket, callback);
+        queue.Insert(0, queue[queue.Count - 1]);
+        queue.RemoveAt(queue.Count - 1);
+        held = false;
     }
 
     void UpdateStat(string userId, string ticket, StatType statType, decimal value, bool add, Action<MiniServerResult> callback, Action<string, string, Action<MiniServerResult>> again)
@@ -166,11 +183,7 @@ public class MiniServerRequester : MonoBehaviour
         {
             JObject data = Change(account, statType, value, add);
             return data == null ? Result(4, null) : Result(0, new JObject { { "data", data } });
-        }, () =>
-        {
-            previousStat = statType;
-            previousUpdate = again;
-        });
+        }, new Request { stat = statType, again = again });
     }
 
     // UseDiamond and AdDiamond change Diamond, which may not go below 0; stats are whole numbers.
@@ -204,35 +217,46 @@ public class MiniServerRequester : MonoBehaviour
     }
 
     // A request after login: served for the account whose ticket it carries.
-    void Serve(string userId, string ticket, Action<MiniServerResult> callback, Func<Account, MiniServerResult> work, Action replied = null)
+    void Serve(string userId, string ticket, Action<MiniServerResult> callback, Func<Account, MiniServerResult> work, Request request = null)
     {
         Serve(callback, accounts =>
         {
             Account account;
             return userId != null && accounts.TryGetValue(userId, out account) && ticket != null && account.ticket == ticket ? work(account) : Result(1, null);
-        }, replied);
+        }, request);
     }
 
-    // The server reads its file, does the work and writes the file back; the reply comes a frame later.
-    void Serve(Action<MiniServerResult> callback, Func<Dictionary<string, Account>, MiniServerResult> work, Action replied = null)
+    void Serve(Action<MiniServerResult> callback, Func<Dictionary<string, Account>, MiniServerResult> work, Request request = null)
     {
+        request = request ?? new Request();
+        request.work = work;
+        request.callback = callback;
+        queue.Add(request);
+        StartCoroutine(Reply(request));
+    }
+
+    // From the next frame on, once the requests before it are answered: the server reads its
+    // file, does the work, writes the file back and replies.
+    IEnumerator Reply(Request request)
+    {
+        do
+        {
+            yield return null;
+        }
+        while (held || queue[0] != request);
+        queue.RemoveAt(0);
         string file = Path.Combine(Engine.SaveFolder, "miniserver.json");
         Dictionary<string, Account> accounts = File.Exists(file)
             ? JsonConvert.DeserializeObject<Dictionary<string, Account>>(File.ReadAllText(file))
             : new Dictionary<string, Account>();
-        MiniServerResult result = work(accounts);
+        MiniServerResult result = request.work(accounts);
         Directory.CreateDirectory(Engine.SaveFolder);
         File.WriteAllText(file, JsonConvert.SerializeObject(accounts, Formatting.Indented));
-        StartCoroutine(Reply(result, callback, replied));
-    }
-
-    IEnumerator Reply(MiniServerResult result, Action<MiniServerResult> callback, Action replied)
-    {
-        yield return null;
-        if (replied != null)
+        if (request.again != null)
         {
-            replied();
+            previous = request;
+            held = result.errorCode != 0;
         }
-        callback(result);
+        request.callback(result);
     }
 }

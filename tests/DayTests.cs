@@ -18,6 +18,22 @@ public class DayTests
         host.Wait(1 / 30f);
     }
 
+    // Confirms the boost's one-gem tier with too few gems: the refusal stops the days until the
+    // server's file gives the account 5 gems and the retry is accepted.
+    static void RefuseThenRetry(Host host, string save, int boost)
+    {
+        Press(host, "Confirm_Btn3 " + boost, "ConfirmBTN3_ConfirmBtn1");
+        Assert.True(host.Find("UpdateFail_Panel").activeSelf);
+        Assert.Equal("T5168", Label(host, "UpdateFail_Panel/GuideText"));
+        int day = Game(host).gamedata.Day;
+        host.Wait(2);
+        Assert.Equal(day, Game(host).gamedata.Day);
+
+        Scenes.SetStat(save, "Diamond", 5);
+        Press(host, "MiniRetry");
+        Assert.False(host.Find("UpdateFail_Panel").activeSelf);
+    }
+
     static int Private(GameManager game, string name)
     {
         return Scenes.Field<int>(game, name);
@@ -88,7 +104,7 @@ public class DayTests
     }
 
     [Fact]
-    public void PricesMoveOnDayTwoAndGoHalfWayBackOnDayTwentyFive()
+    public void PricesMoveOnDayTwoAndGoBackOnDayTwentyFive()
     {
         Host host = Scenes.Play();
         House[] houses = Game(host).house.Skip(1).ToArray();
@@ -104,7 +120,8 @@ public class DayTests
         WaitForDay(host, 24);
         Assert.Equal(moved, houses.Select(h => h.Price));
         host.Wait(1);
-        Assert.Equal(moved.Zip(houses, (m, h) => (m + h.StandardPrice) / 2), houses.Select(h => h.Price));
+        Assert.Equal(houses.Select(h => h.StandardPrice), houses.Select(h => h.Price));
+        Assert.Equal(houses.Select(h => h.StandardRentPrice), houses.Select(h => h.RentPrice));
     }
 
     [Fact]
@@ -204,6 +221,20 @@ public class DayTests
     }
 
     [Fact]
+    public void ARefusedPartTimeJobHoldsItsCountUntilTheRetryIsAcceptedThenPaysFromTheNextDay()
+    {
+        string save = Scenes.NewSaveFolder();
+        Host host = Scenes.Play(0, save);
+        RefuseThenRetry(host, save, 1);
+        Assert.False(host.Find("Loading_Panel").activeSelf);
+        Assert.Equal(360, Private(Game(host), "AlbaDay"));
+        host.Wait(1);
+        Assert.Equal("359 T2", Label(host, "Alba_Icon/Label"));
+        Assert.Equal(4, Stat("Diamond"));
+        Assert.Equal(1, Stat("SubJobCnt"));
+    }
+
+    [Fact]
     public void AHouseAdvertFillsTheVacanciesAndKeepsNewOnesAwayAtTheMonthEnd()
     {
         Host host = Scenes.Play(1);
@@ -230,18 +261,10 @@ public class DayTests
         Host host = Scenes.Play(1, save);
         GameManager game = Game(host);
 
-        Press(host, "Confirm_Btn3 3", "ConfirmBTN3_ConfirmBtn1");
-        Assert.True(host.Find("UpdateFail_Panel").activeSelf);
-        int day = game.gamedata.Day;
-        host.Wait(2);
-        Assert.Equal(day, game.gamedata.Day);
-
-        Scenes.SetStat(save, "Diamond", 5);
-        Press(host, "MiniRetry");
-        Assert.False(host.Find("UpdateFail_Panel").activeSelf);
+        RefuseThenRetry(host, save, 3);
         Assert.Equal(3, Stat("Diamond"));
         Assert.Equal(720, Private(game, "SpeedDay"));
-        day = game.gamedata.Day;
+        int day = game.gamedata.Day;
         host.Wait(1);
         Assert.Equal(day + 2, game.gamedata.Day);
         Assert.True(host.Find("TimeUp").activeSelf);

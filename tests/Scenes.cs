@@ -42,6 +42,7 @@ public static class Scenes
         host.Run("send GameStartManager GameStart");
         host.Run("set InputName Player");
         host.Run("send GameStartManager NickSubmit");
+        host.Wait(1 / 30f);
         SetStat(save, "Diamond", gems);
         host.Wait(1);
         Assert.Equal("play", host.Scene);

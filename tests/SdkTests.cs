@@ -30,7 +30,7 @@ public class SdkTests
     {
         string save = Scenes.NewSaveFolder();
         Host host = Scenes.Open("example", save);
-        host.Frame();
+        host.Wait(2 / 30f);
         Scenes.SetMessages(save, "[{\"itemid\":3,\"itemcnt\":7,\"reqcode\":\"r1\"}]");
         string log = Printed(() => host.Wait(1));
         Assert.Contains("MiniServer Proc Msg Success..", log);

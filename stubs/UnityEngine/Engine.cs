@@ -70,6 +70,8 @@ namespace UnityEngine
             Time.deltaTime = FrameStep * Time.timeScale;
             now += (double)FrameStep * Time.timeScale;
             Time.time = (float)now;
+            // A coroutine started during this frame goes on from its yield in the next one.
+            List<Coroutine> resumed = coroutines.ToList();
 
             List<MonoBehaviour> scripts = Running().ToList();
             foreach (MonoBehaviour script in scripts.Where(s => awoken.Add(s)))
@@ -103,7 +105,7 @@ namespace UnityEngine
             }
             invokes.RemoveAll(i => !Alive(i.target));
 
-            foreach (Coroutine coroutine in coroutines.ToList())
+            foreach (Coroutine coroutine in resumed)
             {
                 coroutine.Step();
             }
