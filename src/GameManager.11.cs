@@ -1,7 +1,6 @@
 using UnityEngine;
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.Reflection;
 using System.Text;
 using Newtonsoft.Json;
@@ -139,8 +138,9 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
     IEnumerable<FieldInfo> SaveFieldInfo()
     {
-        foreach (string name in SaveFields.Concat(NpcNum.Select(n => "npc_" + n)))
+        for (int i = 0; i < SaveFields.Length + NpcNum.Length; i++)
         {
+            string name = i < SaveFields.Length ? SaveFields[i] : "npc_" + NpcNum[i - SaveFields.Length];
             yield return typeof(GameManager).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         }
     }
@@ -292,7 +292,11 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
     void houseSumNum()
     {
-        gamedata.HouseSumNum = house.Skip(1).Sum(h => h.Num);
+        gamedata.HouseSumNum = 0;
+        for (int i = 1; i <= HouseMax; i++)
+        {
+            gamedata.HouseSumNum += house[i].Num;
+        }
     }
 
     void InfoPanel()
@@ -383,7 +387,12 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
     // 가진 부동산 종류 수
     int ResetBonusHouse()
     {
-        return house.Skip(1).Count(h => h.Num >= 1);
+        int Num = 0;
+        for (int i = 1; i <= HouseMax; i++)
+        {
+            if (house[i].Num >= 1) { Num++; }
+        }
+        return Num;
     }
 
     // 퇴사: 퇴사 버튼, 최대보유(+10), 대표 비서(없음)를 다시 보인다

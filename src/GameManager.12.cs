@@ -77,16 +77,15 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
     // 보상 광고를 끝까지 보면 보석을 받는다
     void AlbaButtonClick()
     {
-        Advertisement.Show("rewardedVideo", new ShowOptions
+        Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = new Action<ShowResult>(AlbaResult) });
+    }
+
+    void AlbaResult(ShowResult result)
+    {
+        if (result == ShowResult.Finished)
         {
-            resultCallback = result =>
-            {
-                if (result == ShowResult.Finished)
-                {
-                    GemGet_Btn();
-                }
-            }
-        });
+            GemGet_Btn();
+        }
     }
 
     // 부업: 부업창(Confirm_Btn3(1))에 나오는 하루치를 받는다

@@ -1,6 +1,6 @@
 using UnityEngine;
 using System;
-using System.Linq;
+using System.Collections.Generic;
 using UnityEngine.Purchasing;
 
 public partial class GameManager : Nas.EventHandler, IStoreListener
@@ -100,7 +100,12 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
     int[] OpenCountries()
     {
-        return Enumerable.Range(1, CountryMax).Where(i => country[i].Open == 1).ToArray();
+        List<int> open = new List<int>();
+        for (int i = 1; i <= CountryMax; i++)
+        {
+            if (country[i].Open == 1) { open.Add(i); }
+        }
+        return open.ToArray();
     }
 
     int RandomOpenCountry()
@@ -179,7 +184,12 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
                 CountryListObj[c] = ListRow(CountryListBox, CountrySubTabList.transform.FindChild("CountryListGrid"), c);
             }
             CountryListObj[c].transform.FindChild("Name_Label").GetComponent<UILabel>().text = country[c].CountryName;
-            CountryListObj[c].transform.FindChild("LandBuy_Label").GetComponent<UILabel>().text = string.Format("{0}%", city.Skip(6 * c - 5).Take(6).Sum(x => x.CityLandBuy) / 6);
+            int LandBuy = 0;
+            for (int j = 6 * c - 5; j <= 6 * c; j++)
+            {
+                LandBuy += city[j].CityLandBuy;
+            }
+            CountryListObj[c].transform.FindChild("LandBuy_Label").GetComponent<UILabel>().text = string.Format("{0}%", LandBuy / 6);
         }
     }
 
@@ -221,7 +231,11 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
     // 위협: 열린 일루미 하나가 공격받고, 막지 못하면(DefenceState 0) 투자 하나를 잃는다
     void Illumi_Defence()
     {
-        int open = Illuminati.Skip(1).Count(x => x.Open == 1);
+        int open = 0;
+        for (int i = 1; i <= IllumiMax; i++)
+        {
+            if (Illuminati[i].Open == 1) { open++; }
+        }
         if (open == 0)
         {
             return;
@@ -258,8 +272,16 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
     // 보름치 골드 (MonthGold 의 범위의 반): 다 산 도시 골드의 2.5~50% 와 완성된 일루미의 투자 × 획득 배율
     void IllumiWorldmap_Gold()
     {
-        decimal land = city.Skip(1).Where(x => x.CityLandBuy >= 100).Sum(x => x.GoldGain);
-        decimal illumi = Illuminati.Skip(1).Where(x => x.LeveragePercent >= 100).Sum(x => x.InvestNum * x.GetGold);
+        decimal land = 0;
+        for (int j = 1; j <= CityMax; j++)
+        {
+            if (city[j].CityLandBuy >= 100) { land += city[j].GoldGain; }
+        }
+        decimal illumi = 0;
+        for (int i = 1; i <= IllumiMax; i++)
+        {
+            if (Illuminati[i].LeveragePercent >= 100) { illumi += Illuminati[i].InvestNum * Illuminati[i].GetGold; }
+        }
         int gold = (int)((land * (decimal)UnityEngine.Random.Range(0.025f, 0.5f) + illumi) / 2);
         gamedata.gold += gold;
         if (Global_World.activeSelf)

@@ -16,7 +16,11 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
     // 번호로 비서 찾기, 없는 번호면 null
     Npc Secretary(int NpcNum)
     {
-        return Array.Find(Secretaries(), npc => npc.imagePortrait == "charFace_" + NpcNum);
+        foreach (Npc npc in Secretaries())
+        {
+            if (npc.imagePortrait == "charFace_" + NpcNum) { return npc; }
+        }
+        return null;
     }
 
     // 대표 비서의 현재 모습과 이름

@@ -45,8 +45,8 @@ public class MiniServerRequester : MonoBehaviour
         public JSONNode content;
     }
 
-    // Error codes: 1 unknown account or ticket, 2 id or name taken, 3 wrong key, 4 too few
-    // diamonds, 5 no such message.
+    // Error codes: 1 unknown account or ticket after login, 2 id or name taken, 3 unknown id or
+    // wrong key at login, 4 too few diamonds, 5 no such message.
     class Account
     {
         public string key;

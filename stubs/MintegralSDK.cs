@@ -1,5 +1,5 @@
 // Stand-in for the Mintegral ad network's component: a video "closes" at once and fires the
-// close event that was set, then the one passed to ShowVideo.
+// close event passed to ShowVideo, or the one set before when none is passed.
 using System;
 using UnityEngine;
 

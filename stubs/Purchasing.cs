@@ -1,7 +1,5 @@
 // Stand-in for the engine's billing service (UnityEngine.Purchasing): initialising calls the
-// listener back at once with a store that holds the products added; nothing can be bought here.
-using System.Collections.Generic;
-
+// listener back at once with a store; nothing can be bought here.
 namespace UnityEngine.Purchasing
 {
     public interface IStoreListener
@@ -32,8 +30,6 @@ namespace UnityEngine.Purchasing
 
     public class ConfigurationBuilder
     {
-        internal readonly List<string> products = new List<string>();
-
         public static ConfigurationBuilder Instance(StandardPurchasingModule module)
         {
             return new ConfigurationBuilder();
@@ -41,27 +37,20 @@ namespace UnityEngine.Purchasing
 
         public ConfigurationBuilder AddProduct(string id, ProductType type)
         {
-            products.Add(id);
             return this;
         }
     }
 
     public static class UnityPurchasing
     {
-        // The store that answers: it knows the products and has sold none of them.
+        // The store that answers: it has sold nothing.
         class Store : IStoreController, IExtensionProvider
         {
-            public readonly List<string> products;
-
-            public Store(List<string> products)
-            {
-                this.products = products;
-            }
         }
 
         public static void Initialize(IStoreListener listener, ConfigurationBuilder builder)
         {
-            Store store = new Store(builder.products);
+            Store store = new Store();
             listener.OnInitialized(store, store);
         }
     }

@@ -5,7 +5,7 @@ using Xunit;
 using static Scenes;
 
 // The game day (issue 5): houses, money, gems and the paid boosts, through dayUpdate and the dialogs.
-public class DayTests
+public class DayTests : SceneTest
 {
     // Presses the dialog's buttons (GameManager methods with their arguments), then runs one
     // frame for the server's reply.

@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Scenes;
 
-public class PlaySceneTests
+public class PlaySceneTests : SceneTest
 {
     // A start whose first frame presses Escape: the quit dialog stops the clock before the first
     // day, so the values stand as loaded.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -8,12 +9,34 @@ using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
+// A test class whose save folders are removed when each test ends.
+public abstract class SceneTest : IDisposable
+{
+    public void Dispose()
+    {
+        Scenes.RemoveSaveFolders();
+    }
+}
+
 // Opens scenes through the host, each test with its own save folder, as a fresh start would.
 public static class Scenes
 {
+    static readonly List<string> saveFolders = new List<string>();
+
     public static string NewSaveFolder()
     {
-        return Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+        string folder = Path.Combine(Path.GetTempPath(), "game-test-" + Guid.NewGuid().ToString("N"));
+        saveFolders.Add(folder);
+        return folder;
+    }
+
+    public static void RemoveSaveFolders()
+    {
+        foreach (string folder in saveFolders.Where(Directory.Exists))
+        {
+            Directory.Delete(folder, true);
+        }
+        saveFolders.Clear();
     }
 
     public static Host Open(string scene, string saveFolder = null)

@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using static Scenes;
 
-public class SdkTests
+public class SdkTests : SceneTest
 {
     // What the scripts print through Debug.Log while the action runs.
     static string Printed(Action action)

@@ -3,7 +3,7 @@ using UnityEngine;
 using Xunit;
 using static Scenes;
 
-public class SecretaryTests
+public class SecretaryTests : SceneTest
 {
     // Opens the info panel for secretary n, as the house panel's button does.
     static void Info(Host host, int n)

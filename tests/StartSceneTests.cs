@@ -4,7 +4,7 @@ using Newtonsoft.Json.Linq;
 using UnityEngine;
 using Xunit;
 
-public class StartSceneTests
+public class StartSceneTests : SceneTest
 {
     [Fact]
     public void StartSceneReadsTheTextTableAndShowsTheStartButtonAfterThreeSeconds()

@@ -5,7 +5,7 @@ using Xunit;
 using static Scenes;
 
 // The game day's companies, countries and land, illuminati, auction and story events (issue 6).
-public class WorldTests
+public class WorldTests : SceneTest
 {
     // A play scene after its first day (day 2); each Wait(1) then passes one more day.
     static GameManager Start(out Host host)

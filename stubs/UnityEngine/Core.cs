@@ -7,7 +7,6 @@ namespace UnityEngine
 {
     public static class Time
     {
-        public static float time;
         public static float deltaTime;
         public static float timeScale = 1f;
     }

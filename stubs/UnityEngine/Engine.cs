@@ -69,7 +69,6 @@ namespace UnityEngine
         {
             Time.deltaTime = FrameStep * Time.timeScale;
             now += (double)FrameStep * Time.timeScale;
-            Time.time = (float)now;
             // A coroutine started during this frame goes on from its yield in the next one.
             List<Coroutine> resumed = coroutines.ToList();
 

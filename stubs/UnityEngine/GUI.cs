@@ -1,5 +1,5 @@
 // Stand-in for the engine's immediate GUI: a button is "pressed" in the OnGUI pass after the host
-// names its caption; the buttons drawn are listed for the host.
+// names its caption; the buttons drawn are listed for the tests.
 using System.Collections.Generic;
 
 namespace UnityEngine

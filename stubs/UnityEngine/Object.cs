@@ -74,11 +74,6 @@ namespace UnityEngine
             get { return active; }
         }
 
-        public bool activeInHierarchy
-        {
-            get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
-        }
-
         public void SetActive(bool value)
         {
             active = value;
@@ -168,17 +163,6 @@ namespace UnityEngine
                 }
             }
             return null;
-        }
-
-        // Calls the named method, private ones too, on every component that has it.
-        public void SendMessage(string methodName, object value)
-        {
-            Engine.Send(this, methodName, value == null ? new object[0] : new[] { value });
-        }
-
-        public void SendMessage(string methodName)
-        {
-            Engine.Send(this, methodName, new object[0]);
         }
 
         internal GameObject Clone(Transform parent)
