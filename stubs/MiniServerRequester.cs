@@ -165,7 +165,7 @@ public class MiniServerRequester : MonoBehaviour
     // Whether the update whose reply came last changed Diamond.
     public bool IsDiamondUpdatePrevious()
     {
-        return previous != null && Key(previous.stat) == "Diamond";
+        return Key(previous.stat) == "Diamond";
     }
 
     // Sends the update whose reply came last again, ahead of the requests it holds.

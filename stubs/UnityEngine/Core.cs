@@ -1,5 +1,6 @@
 // Stand-in for the engine's small services: Time, Random, Debug (prints to the console), Input
-// (keys the host presses), Application, Screen, QualitySettings, SystemInfo, and the value types.
+// (keys and clicks the host presses), Application, Screen, QualitySettings, SystemInfo, and the
+// value types.
 using System;
 using System.Collections.Generic;
 
@@ -43,7 +44,8 @@ namespace UnityEngine
     public enum KeyCode
     {
         None,
-        Escape
+        Escape,
+        Mouse0
     }
 
     public static class Input
@@ -57,9 +59,10 @@ namespace UnityEngine
             return pressed.Contains(key);
         }
 
+        // Button 0 is the key Mouse0, as the engine has it.
         public static bool GetMouseButtonDown(int button)
         {
-            return false;
+            return pressed.Contains(KeyCode.Mouse0 + button);
         }
     }
 
