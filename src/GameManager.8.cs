@@ -643,12 +643,12 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
                     #region 구간 자산 계산
 
                     // Snapshots are taken once, in the year Age reaches 10, 30, 50 or 70, and are
-                    // stored in asset40, asset60, asset80 and asset100. The house loop starts at
-                    // index 1 and stops before HouseMax.
+                    // stored in asset40, asset60, asset80 and asset100. The house loop runs from
+                    // index 1 to HouseMax inclusive.
                     if (gamedata.Age == 10)
                     {
                         decimal asset = 0;
-                        for (int i = 1; i < HouseMax; i++)
+                        for (int i = 1; i <= HouseMax; i++)
                         {
                             asset += house[i].Num * house[i].Price;
                         }
@@ -662,7 +662,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
                     if (gamedata.Age == 30)
                     {
                         decimal asset = 0;
-                        for (int i = 1; i < HouseMax; i++)
+                        for (int i = 1; i <= HouseMax; i++)
                         {
                             asset += house[i].Num * house[i].Price;
                         }
@@ -672,7 +672,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
                     if (gamedata.Age == 50)
                     {
                         decimal asset = 0;
-                        for (int i = 1; i < HouseMax; i++)
+                        for (int i = 1; i <= HouseMax; i++)
                         {
                             asset += house[i].Num * house[i].Price;
                         }
@@ -682,7 +682,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
                     if (gamedata.Age == 70)
                     {
                         decimal asset = 0;
-                        for (int i = 1; i < HouseMax; i++)
+                        for (int i = 1; i <= HouseMax; i++)
                         {
                             asset += house[i].Num * house[i].Price;
                         }
@@ -757,9 +757,9 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
                 (AdvertiseIcon.transform.FindChild("Label")).GetComponent<UILabel>().text = string.Format("{0} {1}", AdvertiseHouseTime, TextData[2]);
 
-                // The check runs after the decrement. The icon is hidden when the counter reaches
-                // 1, and the last day then counts down without a visible label.
-                if (AdvertiseHouseTime == 1)
+                // The check runs after the decrement, so the icon is hidden on the tick where
+                // the counter goes from 1 to 0.
+                if (AdvertiseHouseTime == 0)
                 {
                     AdListBox_2.transform.FindChild("Add_Cool").gameObject.SetActive(false);
                     AdvertiseIcon.SetActive(false);

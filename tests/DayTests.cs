@@ -47,7 +47,7 @@ public class DayTests : SceneTest
     }
 
     [Fact]
-    public void AMonthEndPaysTheLoanInstalmentAndMakesVacancies()
+    public void AMonthEndPaysTheLoanInstalmentAndMakesVacanciesAndAYearEndRecordsTheNetWorth()
     {
         Host host = Scenes.Play();
         GameData data = Game(host).gamedata;
@@ -67,6 +67,17 @@ public class DayTests : SceneTest
         Assert.Equal(house.Loan - house.Loan / 480, house.HouseLoanMoney.Single());
         Assert.InRange(house.HouseEmpty, 1, 999);
         Assert.Equal(house.HouseEmpty, house.HouseEmptyCount);
+
+        // The year that Age reaches 10 records the net worth, the last house type included.
+        House last = Game(host).house[22];
+        last.Num = 2;
+        last.RentPrice = last.StandardRentPrice = 0;
+        data.Month = 12;
+        data.Age = 9;
+        data.Day = 30;
+        host.Wait(1);
+        Assert.Equal(10, data.Age);
+        Assert.Equal(house.Num * house.Price + last.Num * last.Price - data.Loan + data.TotalMoney, data.asset40);
     }
 
     [Fact]
