@@ -56,7 +56,7 @@ public partial class GameManager : Nas.EventHandler , IStoreListener
 
 	public void ClickSDKGetTips()
 	{
-		kPlusSdk.GetTips(new Action<string>(GetTipsCallBackByAndroid));
+		kPlusSdk.GetTips(GetTipsCallBackByAndroid);
 	}
 
 	public void ClickSDKLogin()
@@ -66,7 +66,7 @@ public partial class GameManager : Nas.EventHandler , IStoreListener
 	public void LoginCallBackByAndroid(string code)
 	{
         kPlusSdk.OpenWindow();
-		kPlusSdk.GetTips(new Action<string>(this.GetTipsCallBackByAndroid));
+		kPlusSdk.GetTips(GetTipsCallBackByAndroid);
     }
 
 	public void GetTipsCallBackByAndroid(string jsonData)
@@ -145,8 +145,7 @@ public partial class GameManager : Nas.EventHandler , IStoreListener
 			if (targetIndex == -1)
 				return;
 
-			var type = jsonData.Substring(targetIndex + 7, 1);
-			lastKPlusAdvNumber = int.Parse(type);
+			lastKPlusAdvNumber = int.Parse(jsonData.Substring(targetIndex + 7, 1));
 
 			if (lastKPlusAdvNumber > 0)
             {
@@ -156,14 +155,14 @@ public partial class GameManager : Nas.EventHandler , IStoreListener
 		}
         else if (jsonData.Contains("closeSDK"))
         {
-			miniServerRequester.RequestGetMessageList(userId,ticket,new Action<MiniServerRequester.MiniServerResult>(GetMessageListCallback));
+			miniServerRequester.RequestGetMessageList(userId,ticket,GetMessageListCallback);
 		}
 	}
 
 	void MintegralShowVideoCloseEvent()
 	{
 		Debug.Log("MintegralShowVideoCloseEvent..." + lastKPlusAdvNumber);
-		miniServerRequester.RequestUpdate(userId,ticket,MiniServerRequester.StatType.KPlusAdCnt,0,1,new Action<MiniServerRequester.MiniServerResult>(UpdateCallBack),8,lastKPlusAdvNumber,0,0);
+		miniServerRequester.RequestUpdate(userId,ticket,MiniServerRequester.StatType.KPlusAdCnt,0,1,UpdateCallBack,8,lastKPlusAdvNumber,0,0);
 
 		Loading_Panel.SetActive(false);
 	}
@@ -178,7 +177,7 @@ public partial class GameManager : Nas.EventHandler , IStoreListener
             Debug.Log(result.content.ToString());
             foreach (JSONNode msg in result.content["listmsg"])
             {
-                skdRewardMessgeQueue.Enqueue(msg);
+                sdkRewardMessageQueue.Enqueue(msg);
             }
 
             ProcessNextSDKRewardMessage();
@@ -190,11 +189,11 @@ public partial class GameManager : Nas.EventHandler , IStoreListener
 
     void ProcessNextSDKRewardMessage()
     {
-        if (skdRewardMessgeQueue.Count == 0)
+        if (sdkRewardMessageQueue.Count == 0)
             return;
 
         JSONObject query = new JSONObject();
-        JSONNode msg = skdRewardMessgeQueue.Dequeue();
+        JSONNode msg = sdkRewardMessageQueue.Dequeue();
         MiniServerRequester.StatType statType = (MiniServerRequester.StatType)int.Parse((string)msg["itemid"]);
         int calcid = statType == MiniServerRequester.StatType.Diamond ? 2 : 10;
 
@@ -219,8 +218,7 @@ public partial class GameManager : Nas.EventHandler , IStoreListener
 	        {
 		        if (itemSync["keyname"] == "Gold")
 		        {
-			        int temp = itemSync["newval"];
-                    gamedata.gold = temp;
+                    gamedata.gold = itemSync["newval"];
                     GameInit();
 		        }
 		        else if (itemSync["keyname"] == "Diamond")
@@ -232,32 +230,27 @@ public partial class GameManager : Nas.EventHandler , IStoreListener
 		        }
 		        else if (itemSync["keyname"] == "GameMoney")
 		        {
-			        decimal temp = (decimal)(((double)itemSync["newval"]) * 35.714285);
-			        gamedata.TotalMoney = temp;
+			        gamedata.TotalMoney = (decimal)(((double)itemSync["newval"]) * 35.714285);
                     GameInit();
 		        }
                 else if (itemSync["keyname"] == "BuildMaxLimit")
                 {
-                    int temp = itemSync["newval"];
-                    gamedata.ResetHouseBonus = temp;
+                    gamedata.ResetHouseBonus = itemSync["newval"];
                     GameInit();
                 }
                 else if (itemSync["keyname"] == "RemoveAd")
                 {
-                    int temp = int.Parse((string)result.content["data"]["change"]);
-                    gamedata.UpAdd = temp;
+                    gamedata.UpAdd = int.Parse((string)result.content["data"]["change"]);
                     GameInit();
                 }
                 else if (itemSync["keyname"] == "AutoAd")
                 {
-                    int temp = int.Parse((string)result.content["data"]["change"]);
-                    gamedata.AddAuto = temp;
+                    gamedata.AddAuto = int.Parse((string)result.content["data"]["change"]);
                     GameInit();
                 }
                 else if (itemSync["keyname"] == "CoolTimeAd")
                 {
-					int temp = int.Parse((string)result.content["data"]["change"]);
-					gamedata.AddReset += temp;
+					gamedata.AddReset += int.Parse((string)result.content["data"]["change"]);
                     GameInit();
 		        }
 	        }
@@ -273,12 +266,12 @@ public partial class GameManager : Nas.EventHandler , IStoreListener
 	public void ClickIncreaseSecretary()
 	{
 
-		miniServerRequester.RequestUpdate(userId,ticket,MiniServerRequester.StatType.AssiCnt,1,new Action<MiniServerRequester.MiniServerResult>(UpdateCallBack));
+		miniServerRequester.RequestUpdate(userId,ticket,MiniServerRequester.StatType.AssiCnt,1,UpdateCallBack);
     }
 
 	public void ClickGetSDKReward()
 	{
-		miniServerRequester.RequestGetMessageList(userId,ticket,new Action<MiniServerRequester.MiniServerResult>(GetMessageListCallback));
+		miniServerRequester.RequestGetMessageList(userId,ticket,GetMessageListCallback);
     }
 
      void OnApplicationQuit()

@@ -10,7 +10,7 @@ using UnityEngine.Purchasing;
 public partial class GameManager : Nas.EventHandler, IStoreListener
 {
     // 비서 번호, 담당 부동산, 모습 수
-    static readonly int[] NpcNum = { 1, 2, 3, 4, 5, 8, 9, 11, 12, 13, 23, 25, 27, 28, 29, 96, 98, 99 };
+    static readonly int[] NpcNums = { 1, 2, 3, 4, 5, 8, 9, 11, 12, 13, 23, 25, 27, 28, 29, 96, 98, 99 };
     static readonly int[] NpcHouse = { 1, 2, 3, 4, 5, 8, 9, 12, 12, 13, 15, 16, 17, 18, 19, 20, 21, 22 };
     static readonly int[] NpcLook = { 4, 1, 2, 4, 2, 4, 4, 2, 4, 4, 1, 1, 1, 1, 1, 4, 1, 1 };
 
@@ -64,9 +64,9 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         // 비서 유지 리셋이면 비서는 그대로 둔다
         if (gamedata.ResetSecre == 0)
         {
-            for (int k = 0; k < NpcNum.Length; k++)
+            for (int k = 0; k < NpcNums.Length; k++)
             {
-                int n = NpcNum[k];
+                int n = NpcNums[k];
                 Npc npc = new Npc
                 {
                     name = "Npc_" + n, desc = "NpcDesc_" + n, imagePortrait = "charFace_" + n, workDesc = "NpcWork_" + n,
@@ -138,9 +138,9 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 
     IEnumerable<FieldInfo> SaveFieldInfo()
     {
-        for (int i = 0; i < SaveFields.Length + NpcNum.Length; i++)
+        for (int i = 0; i < SaveFields.Length + NpcNums.Length; i++)
         {
-            string name = i < SaveFields.Length ? SaveFields[i] : "npc_" + NpcNum[i - SaveFields.Length];
+            string name = i < SaveFields.Length ? SaveFields[i] : "npc_" + NpcNums[i - SaveFields.Length];
             yield return typeof(GameManager).GetField(name, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
         }
     }
@@ -362,7 +362,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
     {
         int ReBonus = ResetBonusHouse();
         int AddBonus = 0;
-        if (ReBonus >= 22) { AddBonus = ReBonus + 3; }
+        if (ReBonus >= HouseMax) { AddBonus = ReBonus + 3; }
         if (gamedata.ResetHouseBonus + AddBonus > 1000) { AddBonus = 0; }
         int gemtotal = ReBonus * 3;
 

@@ -77,7 +77,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
     // 보상 광고를 끝까지 보면 보석을 받는다
     void AlbaButtonClick()
     {
-        Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = new Action<ShowResult>(AlbaResult) });
+        Advertisement.Show("rewardedVideo", new ShowOptions { resultCallback = AlbaResult });
     }
 
     void AlbaResult(ShowResult result)

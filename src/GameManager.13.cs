@@ -306,7 +306,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         Auction_Btn.SetActive(left > 0);
     }
 
-    // Secretaries() 차례로 채용에 필요한 단계 (SecretaryInfo_Update 의 ST)
+    // Secretaries() 차례로 채용에 필요한 단계 (SecretaryInfo_Update 의 EventStepNeed)
     static readonly int[] EventStepMax = { 5, 6, 6, 7, 6, 6, 5, 4, 5, 5, 5, 5, 3, 5, 5 };
 
     // 쉬는 중이 아니면, 담당 부동산을 가진 비서 중 단계가 남은 첫 비서의 다음 이벤트를 연다

@@ -126,7 +126,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
     // 능력치 = 표의 기본값 + 성장 레벨, 특수 모습
     void SecreStat(Npc npc)
     {
-        int k = Array.IndexOf(NpcNum, Convert.ToInt32(npc.imagePortrait.Substring(9)));
+        int k = Array.IndexOf(NpcNums, Convert.ToInt32(npc.imagePortrait.Substring(9)));
         // 특수 모습 (1번 3, 4번째, 8번과 96번 3번째) 하나마다 업무시간이 그만큼 나뉜다
         int Special = npc == npc_1 ? npc.GemOpen_3 + npc.GemOpen_4 : (npc == npc_8 || npc == npc_96 ? npc.GemOpen_3 : 0);
         npc.houseNumPlus = 1 + k / 2 + npc.Grade / 10;

@@ -12,16 +12,16 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 {
 	/*------ Time_Manager ------*/
 
-	public void Cooltime(int a, int type)
+	public void Cooltime(int HouseNum, int type)
 	{
-		if (a >= 1 && HouseListObj[a].transform.FindChild("Cooltime_Panel").gameObject.activeSelf == false)
+		if (HouseNum >= 1 && HouseListObj[HouseNum].transform.FindChild("Cooltime_Panel").gameObject.activeSelf == false)
 		{
-			if (type == 2) { house[a].CooltimeNow = house[a].CooltimeNow / 2; }
+			if (type == 2) { house[HouseNum].CooltimeNow = house[HouseNum].CooltimeNow / 2; }
 
-			HouseListObj[a].transform.FindChild("Cooltime_Panel").gameObject.SetActive(true);
-			HouseListObj[a].transform.FindChild("Cooltime_Panel").FindChild("Cooltime_Label").GetComponent<UILabel>().text
-				= string.Format("{0}{1}", house[a].CooltimeNow.ToString(), TextData[2]);
-			house[a].CooltimeOn = 1;
+			HouseListObj[HouseNum].transform.FindChild("Cooltime_Panel").gameObject.SetActive(true);
+			HouseListObj[HouseNum].transform.FindChild("Cooltime_Panel").FindChild("Cooltime_Label").GetComponent<UILabel>().text
+				= string.Format("{0}{1}", house[HouseNum].CooltimeNow.ToString(), TextData[2]);
+			house[HouseNum].CooltimeOn = 1;
 		}
 
 		for (int i = 1; i <= HouseMax; i++)
@@ -126,7 +126,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
 				TotalMoney = TotalMoney - gamedata.Loan + gamedata.TotalMoney + gamedata.Donation;
 				int ReBonus = ResetBonusHouse();
 				int AddBonus = 0;
-				if (ReBonus >= 22) { AddBonus = ReBonus + 3; }
+				if (ReBonus >= HouseMax) { AddBonus = ReBonus + 3; }
 				if (gamedata.ResetHouseBonus + AddBonus > 1000) { AddBonus = 0; }
 				int gemtotal = ReBonus * 3;
 				Title.GetComponent<UILabel>().text = string.Format("{0}", TextData[978]);

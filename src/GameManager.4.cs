@@ -141,15 +141,15 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
                 // which excludes 25, so every unit has a 1 in 24 chance per tick. New requests add
                 // to any that are still open.
                 if (house[i].Num > house[i].HouseEmpty) {//入居中の部屋があれば修繕依頼発生
-                    int HouseMoneyNum = 0;
+                    int RepairNum = 0;
                     for (int j = 1; j <= house[i].Num; j++) {
-                        int HouseMoneyChance = UnityEngine.Random.Range(1, 25);//修繕依頼
-                        if (HouseMoneyChance == 1) {
-                            HouseMoneyNum++;
+                        int RepairChance = UnityEngine.Random.Range(1, 25);//修繕依頼
+                        if (RepairChance == 1) {
+                            RepairNum++;
                         }
                     }
-                    if (HouseMoneyNum >= 1) {
-                        house[i].HouseRepair += HouseMoneyNum;
+                    if (RepairNum >= 1) {
+                        house[i].HouseRepair += RepairNum;
                         HouseMini.transform.FindChild("HouseMini_" + i).FindChild("HouseMini_Event_" + i).gameObject.SetActive(true);
                         HouseMini.transform.FindChild("HouseMini_" + i).FindChild("HouseMini_Event_" + i).FindChild("HouseMini_Notify_Label").GetComponent<UILabel>().text = string.Format("{0}\n{1}{2}", TextData[995], house[i].HouseRepair, TextData[996]);
                         if (HouseMini.activeSelf) { SoundEffect_Select(7); }                        
@@ -174,11 +174,11 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         decimal PayPrice = house[HouseNum].HouseRepair * house[HouseNum].RentPrice * 0.1m;//依頼数×家賃×0.1で依頼料を支払い
         // Reputation is the fee divided by 40000, truncated toward zero. The 60000 fee above gives
         // 1 point, and any fee under 40000 gives 0.
-        int HouseReputationKnok = (int)(PayPrice / 40000m); //依頼料÷40000を評判に加算
+        int HouseReputationGain = (int)(PayPrice / 40000m); //依頼料÷40000を評判に加算
         // The fee is subtracted with no check on the balance, so TotalMoney can go below zero
         // here.
         gamedata.TotalMoney -= PayPrice;//依頼料を手持ちから減算
-        gamedata.Reputation += (ulong)HouseReputationKnok;
+        gamedata.Reputation += (ulong)HouseReputationGain;
         house[HouseNum].HouseRepair = 0;
         house[HouseNum].HouseRepairMonth = 0;//修繕依頼の消去
         ReputationText.text = string.Format("{0} {1:n0}", TextData[17], gamedata.Reputation);
@@ -193,7 +193,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
             HouseRepairAdd.GetComponent<UILabel>().text = string.Format("{0}  {1} {2}", TextData[997], TextData[4], moneyPrintString(PayPrice));
             GameObject HouseReputationUpAdd = (GameObject)Instantiate(HouseReputationUpObj, transform.position, Quaternion.identity);
             HouseReputationUpAdd.transform.parent = HouseMini.transform.FindChild("HouseMini_" + HouseNum);
-            HouseReputationUpAdd.GetComponent<UILabel>().text = string.Format("{0}   {1}", "+", HouseReputationKnok);
+            HouseReputationUpAdd.GetComponent<UILabel>().text = string.Format("{0}   {1}", "+", HouseReputationGain);
             HouseReputationUpAdd.transform.localScale = new Vector3(1f, 1f, 1f);
             HouseReputationUpAdd.transform.localPosition = new Vector3(0, 0, 0);
             HouseReputationUpAdd.GetComponent<TweenPosition>().from = new Vector3(-20, 100, 0);
@@ -234,8 +234,8 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
                 for (int j = 1; j <= house[i].Num - house[i].HouseEmpty; j++) {
                     // Range(1, 26) excludes 26, which gives a 1 in 25 chance for each occupied
                     // room.
-                    int HouseMoneyChance = UnityEngine.Random.Range(1, 26);//入居中の部屋ごとに1/25の確率で空き部屋が増加
-                    if (HouseMoneyChance == 1 && house[i].HouseEmpty < house[i].Num) {
+                    int MoveOutChance = UnityEngine.Random.Range(1, 26);//入居中の部屋ごとに1/25の確率で空き部屋が増加
+                    if (MoveOutChance == 1 && house[i].HouseEmpty < house[i].Num) {
                         house[i].HouseEmpty++;
                     }
                 }
@@ -269,23 +269,23 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
     private void HouseEmptyRemove() {
         for (int i = 1; i <= HouseMax; i++) {
             if (house[i].HouseEmpty >= 1 && house[i].Num >= 1) {
-                int HouseMoneyNum = 0;
+                int MoveInNum = 0;
                 // j captures the vacancy count before the loop, so rooms filled inside the loop do
                 // not shorten it. Range(1, 8) gives a 1 in 7 chance for each vacant room.
                 for (int j = house[i].HouseEmpty, k = 1; k <= j; k++) {//1から空き部屋の数ずつ繰り返し
-                    int HouseMoneyChance = UnityEngine.Random.Range(1, 8);//1/7の確率で入居
-                    if (HouseMoneyChance == 1) {
+                    int MoveInChance = UnityEngine.Random.Range(1, 8);//1/7の確率で入居
+                    if (MoveInChance == 1) {
                         house[i].HouseEmpty--; house[i].HouseEmptyCount--;//入居者が見つかると空き部屋を1減らす
-                        HouseMoneyNum++;//入居者数を1増加
+                        MoveInNum++;//入居者数を1増加
                     }
                 }
                 if (house[i].HouseEmpty < 0) { house[i].HouseEmpty = 0; }
                 if (house[i].HouseEmptyCount < 0) { house[i].HouseEmptyCount = 0; }
                 HouseMini.transform.FindChild("HouseMini_" + i).FindChild("HouseMini_Empty").FindChild("HouseMinEmpty_Label").GetComponent<UILabel>().text = string.Format("{0}{1} {2}{3}{4}", "[", TextData[15], house[i].HouseEmpty, TextData[11], "]");                
-                if (HouseMoneyNum > 0 && HouseMini.activeSelf) {//入居者数が1以上なら入居者獲得UIを表示する
+                if (MoveInNum > 0 && HouseMini.activeSelf) {//入居者数が1以上なら入居者獲得UIを表示する
                     GameObject WorkMoneyAdd = (GameObject)Instantiate(WorkMoneyUpObj, transform.position, Quaternion.identity);
                     WorkMoneyAdd.transform.parent = HouseMini.transform.FindChild("HouseMini_" + i);
-                    WorkMoneyAdd.GetComponent<UILabel>().text = string.Format("[52FF00FF]{0} {1}{2}", TextData[916], HouseMoneyNum, TextData[11]);
+                    WorkMoneyAdd.GetComponent<UILabel>().text = string.Format("[52FF00FF]{0} {1}{2}", TextData[916], MoveInNum, TextData[11]);
                     WorkMoneyAdd.transform.localScale = new Vector3(1f, 1f, 1f);
                     WorkMoneyAdd.transform.localPosition = new Vector3(0, 50, 0);
                     WorkMoneyAdd.transform.GetComponent<TweenPosition>().from = new Vector3(0, 50, 0);

@@ -36,10 +36,10 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         // ArgumentOutOfRangeException and a non-digit there throws FormatException; either one
         // stops the method after the click sound.
         int representNum_click = System.Convert.ToInt32(ImageBtn.name.Substring(17, 1));
-        // Despite its name, this local holds the NPC number shown on the panel, not a variant. The
-        // variant is stored in each npc_N.representNum field. Label text that is not an integer
-        // throws FormatException here, after the gem button has not yet been touched.
-        int representNum = System.Convert.ToInt32(SecretaryInfo_Panel.transform.FindChild("NpcNum_Label").GetComponent<UILabel>().text);
+        // The NPC number shown on the panel, not a variant; the variant is stored in each
+        // npc_N.representNum field. Label text that is not an integer throws FormatException
+        // here, after the gem button has not yet been touched.
+        int NpcNum = System.Convert.ToInt32(SecretaryInfo_Panel.transform.FindChild("NpcNum_Label").GetComponent<UILabel>().text);
 
         // Hidden by default. Only a locked variant of 2 to 4 turns it back on further down.
         SecretaryInfo_Panel.transform.FindChild("GemOpen_Button").gameObject.SetActive(false);
@@ -58,7 +58,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         // NPC 1 handles variants 1 to 4. The NPC blocks are separate ifs, but each compares
         // against a different number, so at most one runs. An NPC number with no block here still
         // gets all the resets above, and its sprite, name label and npc state stay unchanged.
-        if (representNum == 1)
+        if (NpcNum == 1)
         {
             if (representNum_click == 1)
             {
@@ -211,7 +211,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         }
         // NPC 3 handles only variants 1 and 2. A click on button 3 or 4 matches no branch, so only
         // the resets above apply and npc_3 keeps its current variant.
-        if (representNum == 3)
+        if (NpcNum == 3)
         {
             #region - Npc Num 3 -
             if (representNum_click == 1)
@@ -261,7 +261,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         }
         // NPC 4 handles variants 1 to 4, all on the first atlas. The locked-bonus literals are +3,
         // +4 and +5 for variants 2, 3 and 4.
-        if (representNum == 4)
+        if (NpcNum == 4)
         {
             #region - Npc Num 4 -
             if (representNum_click == 1)
@@ -368,7 +368,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         }
         // NPC 9 handles variants 1 to 4, all on the first atlas. The locked-bonus literals are +3,
         // +5 and +7 for variants 2, 3 and 4.
-        if (representNum == 9)
+        if (NpcNum == 9)
         {
             #region - Npc Num 9 -
             if (representNum_click == 1)
@@ -474,7 +474,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         }
         // NPC 12 handles variants 1 to 4, all on the first atlas. The locked-bonus literals are
         // +4, +6 and +9 for variants 2, 3 and 4.
-        if (representNum == 12)
+        if (NpcNum == 12)
         {
             #region - Npc Num 12 -
             if (representNum_click == 1)
@@ -580,7 +580,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         }
         // NPC 13 handles variants 1 to 4, all on the first atlas. The locked-bonus literals are
         // +4, +3 and +10 for variants 2, 3 and 4.
-        if (representNum == 13)
+        if (NpcNum == 13)
         {
             #region - Npc Num 13 -
             if (representNum_click == 1)
@@ -685,7 +685,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         }
         // NPC 5 handles variants 1 and 2 only. Variant 1 stays on the first atlas and variant 2 is
         // on CharAtlas_2. Clicks on buttons 3 and 4 fall through to the resets alone.
-        if (representNum == 5)
+        if (NpcNum == 5)
         {
             #region - Npc Num 5 -
             if (representNum_click == 1)
@@ -741,7 +741,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         }
         // NPC 11 handles variants 1 and 2 only, both on the first atlas. The variant-2 bonus
         // literal is +7.
-        if (representNum == 11)
+        if (NpcNum == 11)
         {
             #region - Npc Num 11 -
             if (representNum_click == 1)
@@ -792,7 +792,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         // NPC 96 handles variants 1 to 4, all on the first atlas. Each locked variant uses a
         // different price format: variant 2 is TextData[1001] with +3%, variant 3 is TextData[999]
         // with no bonus, and variant 4 is TextData[998] with +5.
-        if (representNum == 96)
+        if (NpcNum == 96)
         {
             #region - Npc Num 96 -
             if (representNum_click == 1)
@@ -901,7 +901,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         }
         // Every NPC 8 variant is on CharAtlas_2, so each branch switches the atlas. Without the
         // switch, the reset at the top would leave CharAtlas in place.
-        if (representNum == 8)
+        if (NpcNum == 8)
         {
             #region - Npc Num 8 -
             if (representNum_click == 1)
@@ -1015,7 +1015,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         }
         // NPCs 23, 25, 27, 28 and 29 handle only variant 1, on CharAtlas_2. Any other button
         // leaves them at the reset state with CharAtlas selected.
-        if (representNum == 23)
+        if (NpcNum == 23)
         {
             #region - Npc Num 23 -
             if (representNum_click == 1)
@@ -1038,7 +1038,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
             }
             #endregion
         }
-        if (representNum == 25)
+        if (NpcNum == 25)
         {
             #region - Npc Num 25 -
             if (representNum_click == 1)
@@ -1061,7 +1061,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
             }
             #endregion
         }
-        if (representNum == 27)
+        if (NpcNum == 27)
         {
             #region - Npc Num 27 -
             if (representNum_click == 1)
@@ -1084,7 +1084,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
             }
             #endregion
         }
-        if (representNum == 28)
+        if (NpcNum == 28)
         {
             #region - Npc Num 28 -
             if (representNum_click == 1)
@@ -1107,7 +1107,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
             }
             #endregion
         }
-        if (representNum == 29)
+        if (NpcNum == 29)
         {
             #region - Npc Num 29 -
             if (representNum_click == 1)

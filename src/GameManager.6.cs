@@ -30,88 +30,88 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
             // Gem cost of growth is (current Grade + 1) * 10, sent as a negative amount with the
             // current gem total: a secretary at grade 4 costs 50 gems, so the delta is -50. The
             // cost must match the UpGem labels set in SecretaryInfo_Update.
-            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, (decimal)gamedata.gem, (decimal)(-((npc_1.Grade + 1) * 10)), UpdateCallBack, 4, 5, npc_1.Grade + 1, 0);
+            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, gamedata.gem, -((npc_1.Grade + 1) * 10), UpdateCallBack, 4, 5, npc_1.Grade + 1, 0);
         }
         if (NpcNum == 3) {
             npcGradeUpOn = 1;
             npcGradeUpIndex = 3;
-            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, (decimal)gamedata.gem, (decimal)(-((npc_3.Grade + 1) * 10)), UpdateCallBack, 4, 5, npc_3.Grade + 1, 0);
+            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, gamedata.gem, -((npc_3.Grade + 1) * 10), UpdateCallBack, 4, 5, npc_3.Grade + 1, 0);
         }
 
         if (NpcNum == 4) {
             npcGradeUpOn = 1;
             npcGradeUpIndex = 4;
-            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, (decimal)gamedata.gem, (decimal)(-((npc_4.Grade + 1) * 10)), UpdateCallBack, 4, 5, npc_4.Grade + 1, 0);
+            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, gamedata.gem, -((npc_4.Grade + 1) * 10), UpdateCallBack, 4, 5, npc_4.Grade + 1, 0);
         }
         if (NpcNum == 9) {
             npcGradeUpOn = 1;
             npcGradeUpIndex = 9;
-            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, (decimal)gamedata.gem, (decimal)(-((npc_9.Grade + 1) * 10)), UpdateCallBack, 4, 5, npc_9.Grade + 1, 0);
+            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, gamedata.gem, -((npc_9.Grade + 1) * 10), UpdateCallBack, 4, 5, npc_9.Grade + 1, 0);
         }
         if (NpcNum == 12) {
             npcGradeUpOn = 1;
             npcGradeUpIndex = 12;
-            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, (decimal)gamedata.gem, (decimal)(-((npc_12.Grade + 1) * 10)), UpdateCallBack, 4, 5, npc_12.Grade + 1, 0);
+            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, gamedata.gem, -((npc_12.Grade + 1) * 10), UpdateCallBack, 4, 5, npc_12.Grade + 1, 0);
         }
 
         if (NpcNum == 13) {
             npcGradeUpOn = 1;
             npcGradeUpIndex = 13;
-            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, (decimal)gamedata.gem, (decimal)(-((npc_13.Grade + 1) * 10)), UpdateCallBack, 4, 5, npc_13.Grade + 1, 0);
+            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, gamedata.gem, -((npc_13.Grade + 1) * 10), UpdateCallBack, 4, 5, npc_13.Grade + 1, 0);
         }
 
         if (NpcNum == 5) {
             npcGradeUpOn = 1;
             npcGradeUpIndex = 5;
-            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, (decimal)gamedata.gem, (decimal)(-((npc_5.Grade + 1) * 10)), UpdateCallBack, 4, 5, npc_5.Grade + 1, 0);
+            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, gamedata.gem, -((npc_5.Grade + 1) * 10), UpdateCallBack, 4, 5, npc_5.Grade + 1, 0);
         }
 
         if (NpcNum == 11) {
             npcGradeUpOn = 1;
             npcGradeUpIndex = 11;
-            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, (decimal)gamedata.gem, (decimal)(-((npc_11.Grade + 1) * 10)), UpdateCallBack, 4, 5, npc_11.Grade + 1, 0);
+            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, gamedata.gem, -((npc_11.Grade + 1) * 10), UpdateCallBack, 4, 5, npc_11.Grade + 1, 0);
         }
 
         if (NpcNum == 96) {
             npcGradeUpOn = 1;
             npcGradeUpIndex = 96;
-            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, (decimal)gamedata.gem, (decimal)(-((npc_96.Grade + 1) * 10)), UpdateCallBack, 4, 5, npc_96.Grade + 1, 0);
+            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, gamedata.gem, -((npc_96.Grade + 1) * 10), UpdateCallBack, 4, 5, npc_96.Grade + 1, 0);
         }
 
         if (NpcNum == 8) {
             npcGradeUpOn = 1;
             npcGradeUpIndex = 8;
-            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, (decimal)gamedata.gem, (decimal)(-((npc_8.Grade + 1) * 10)), UpdateCallBack, 4, 5, npc_8.Grade + 1, 0);
+            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, gamedata.gem, -((npc_8.Grade + 1) * 10), UpdateCallBack, 4, 5, npc_8.Grade + 1, 0);
         }
 
         if (NpcNum == 23) {
             npcGradeUpOn = 1;
             npcGradeUpIndex = 23;
-            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, (decimal)gamedata.gem, (decimal)(-((npc_23.Grade + 1) * 10)), UpdateCallBack, 4, 5, npc_23.Grade + 1, 0);
+            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, gamedata.gem, -((npc_23.Grade + 1) * 10), UpdateCallBack, 4, 5, npc_23.Grade + 1, 0);
         }
 
         if (NpcNum == 25) {
             npcGradeUpOn = 1;
             npcGradeUpIndex = 25;
-            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, (decimal)gamedata.gem, (decimal)(-((npc_25.Grade + 1) * 10)), UpdateCallBack, 4, 5, npc_25.Grade + 1, 0);
+            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, gamedata.gem, -((npc_25.Grade + 1) * 10), UpdateCallBack, 4, 5, npc_25.Grade + 1, 0);
         }
 
         if (NpcNum == 27) {
             npcGradeUpOn = 1;
             npcGradeUpIndex = 27;
-            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, (decimal)gamedata.gem, (decimal)(-((npc_27.Grade + 1) * 10)), UpdateCallBack, 4, 5, npc_27.Grade + 1, 0);
+            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, gamedata.gem, -((npc_27.Grade + 1) * 10), UpdateCallBack, 4, 5, npc_27.Grade + 1, 0);
         }
 
         if (NpcNum == 28) {
             npcGradeUpOn = 1;
             npcGradeUpIndex = 28;
-            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, (decimal)gamedata.gem, (decimal)(-((npc_28.Grade + 1) * 10)), UpdateCallBack, 4, 5, npc_28.Grade + 1, 0);
+            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, gamedata.gem, -((npc_28.Grade + 1) * 10), UpdateCallBack, 4, 5, npc_28.Grade + 1, 0);
         }
 
         if (NpcNum == 29) {
             npcGradeUpOn = 1;
             npcGradeUpIndex = 29;
-            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, (decimal)gamedata.gem, (decimal)(-((npc_29.Grade + 1) * 10)), UpdateCallBack, 4, 5, npc_29.Grade + 1, 0);
+            miniServerRequester.RequestUpdate (userId, ticket, MiniServerRequester.StatType.UseDiamond, gamedata.gem, -((npc_29.Grade + 1) * 10), UpdateCallBack, 4, 5, npc_29.Grade + 1, 0);
         }
 
         // The loading panel goes up right after the request is sent, because the reply comes back
@@ -197,25 +197,25 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
     /// </summary>
     void SecretaryInfo_Update(Npc npc)
     {
-        // ST is the eventStep a secretary must reach before the gem-open or hire buttons appear; a
-        // portrait not listed below keeps ST at 0, so any eventStep meets it.
-        int ST = 0;
+        // EventStepNeed is the eventStep a secretary must reach before the gem-open or hire buttons
+        // appear; a portrait not listed below keeps it at 0, so any eventStep meets it.
+        int EventStepNeed = 0;
 
-        if (npc.imagePortrait == "charFace_1") { ST = 5; }
-        if (npc.imagePortrait == "charFace_3") { ST = 6; }
-        if (npc.imagePortrait == "charFace_4") { ST = 6; }
-        if (npc.imagePortrait == "charFace_9") { ST = 7; }
-        if (npc.imagePortrait == "charFace_12") { ST = 6; }
-        if (npc.imagePortrait == "charFace_13") { ST = 6; }
-        if (npc.imagePortrait == "charFace_5") { ST = 5; }
-        if (npc.imagePortrait == "charFace_11") { ST = 4; }
-        if (npc.imagePortrait == "charFace_96") { ST = 5; }
-        if (npc.imagePortrait == "charFace_8") { ST = 5; }
-        if (npc.imagePortrait == "charFace_23") { ST = 5; }
-        if (npc.imagePortrait == "charFace_25") { ST = 5; }
-        if (npc.imagePortrait == "charFace_27") { ST = 3; }
-        if (npc.imagePortrait == "charFace_28") { ST = 5; }
-        if (npc.imagePortrait == "charFace_29") { ST = 5; }
+        if (npc.imagePortrait == "charFace_1") { EventStepNeed = 5; }
+        if (npc.imagePortrait == "charFace_3") { EventStepNeed = 6; }
+        if (npc.imagePortrait == "charFace_4") { EventStepNeed = 6; }
+        if (npc.imagePortrait == "charFace_9") { EventStepNeed = 7; }
+        if (npc.imagePortrait == "charFace_12") { EventStepNeed = 6; }
+        if (npc.imagePortrait == "charFace_13") { EventStepNeed = 6; }
+        if (npc.imagePortrait == "charFace_5") { EventStepNeed = 5; }
+        if (npc.imagePortrait == "charFace_11") { EventStepNeed = 4; }
+        if (npc.imagePortrait == "charFace_96") { EventStepNeed = 5; }
+        if (npc.imagePortrait == "charFace_8") { EventStepNeed = 5; }
+        if (npc.imagePortrait == "charFace_23") { EventStepNeed = 5; }
+        if (npc.imagePortrait == "charFace_25") { EventStepNeed = 5; }
+        if (npc.imagePortrait == "charFace_27") { EventStepNeed = 3; }
+        if (npc.imagePortrait == "charFace_28") { EventStepNeed = 5; }
+        if (npc.imagePortrait == "charFace_29") { EventStepNeed = 5; }
 
         // Each portrait lives in one of two atlases; a portrait in neither list keeps whatever
         // atlas the sprite had from the previous call.
@@ -239,8 +239,6 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
             if (npc.secretary == 0)
                 SecretaryInfo_Panel.transform.FindChild("Character").FindChild("CharImage").GetComponent<UISprite>().atlas = CharAtlas;
         }
-
-        int houseNumPlus = npc.houseNumPlus;
 
         SecretaryInfo_Panel.transform.FindChild("SecretaryName_Label").GetComponent<UILabel>().text = string.Format("{0} {1} {2}", npc.nickname_1, "-", npc.name);//(Clan Union)
         // {4:F2} prints workTime with two decimals, so 50 becomes "50.00".
@@ -342,7 +340,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         }
 
         //보석으로 오픈하기 가능 상태 (채용 패널 아래쪽)
-        if (npc.eventStep >= ST && npc.GemOpen_1 == 0 && npc.secretary != 1) {
+        if (npc.eventStep >= EventStepNeed && npc.GemOpen_1 == 0 && npc.secretary != 1) {
             SecretaryInfo_Panel.transform.FindChild("GetGuideLabel").gameObject.SetActive(false);
             SecretaryInfo_Panel.transform.FindChild("Hire_Button").gameObject.SetActive(false);
             SecretaryInfo_Panel.transform.FindChild("GemOpen_Button").gameObject.SetActive(true);
@@ -352,7 +350,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
             // the left of the price.
             SecretaryInfo_Panel.transform.FindChild("GemOpen_Button").FindChild("SecrePayLabel").transform.localPosition = new Vector3(0f, -10f, 0f);
             SecretaryInfo_Panel.transform.FindChild("GemOpen_Button").FindChild("Gem_Image").transform.localPosition = new Vector3(-13f, -10f, 0f);
-        } else if (npc.eventStep >= ST && npc.GemOpen_1 == 1 && npc.secretary != 1) {
+        } else if (npc.eventStep >= EventStepNeed && npc.GemOpen_1 == 1 && npc.secretary != 1) {
             SecretaryInfo_Panel.transform.FindChild("GetGuideLabel").gameObject.SetActive(false);
             SecretaryInfo_Panel.transform.FindChild("Hire_Button").gameObject.SetActive(true);
             SecretaryInfo_Panel.transform.FindChild("GemOpen_Button").gameObject.SetActive(false);

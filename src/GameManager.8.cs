@@ -636,7 +636,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
                         gamedata.WorkMonthMoney += 71429;
                         // The message shows the new salary with the same 0.028 scaling. For
                         // example, 2,000,000 is displayed as 56,000.
-                        SystemMessage(string.Format("{0} {1} {2:n0} {3}", TextData[3764], TextData[4], (decimal)gamedata.WorkMonthMoney * new decimal(0.028), TextData[3765]));
+                        SystemMessage(string.Format("{0} {1} {2:n0} {3}", TextData[3764], TextData[4], gamedata.WorkMonthMoney * new decimal(0.028), TextData[3765]));
                     }
                     #endregion
 
@@ -913,7 +913,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
     }
     private string MonthGold()
     {
-        decimal NanzinMax = 0;
+        decimal CityGold = 0;
         for (int i = 1; i <= CountryMax; i++)
         {
             for (int j = 5; j >= 0; j--)
@@ -923,7 +923,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
                 // (CityLandBuy >= 100) counts.
                 if (city[6 * i - j].CityLandBuy >= 100)
                 {
-                    NanzinMax += city[6 * i - j].GoldGain;
+                    CityGold += city[6 * i - j].GoldGain;
                 }
             }
         }
@@ -935,15 +935,13 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
                 illumiGet += Illuminati[i].InvestNum * Illuminati[i].GetGold;
             }
         }
-        // The two bounds differ only in the share of city gold taken. For example, NanzinMax 1,000
+        // The two bounds differ only in the share of city gold taken. For example, CityGold 1,000
         // and illumiGet 10 give 510 and 35.
-        decimal MonthGold = NanzinMax * new decimal(0.5) + illumiGet;
-        decimal MonthGoldMax = NanzinMax * new decimal(0.025) + illumiGet;
+        decimal MonthGoldHigh = CityGold * new decimal(0.5) + illumiGet;
+        decimal MonthGoldLow = CityGold * new decimal(0.025) + illumiGet;
 
-        // The text is printed with MonthGoldMax first, then MonthGold, each followed by "t".
-        string River = string.Format("{0}{1}{2}{3}", goldPrintString(MonthGoldMax), "t ~ ", goldPrintString(MonthGold), "t");
-
-        return River;
+        // The text is printed with MonthGoldLow first, then MonthGoldHigh, each followed by "t".
+        return string.Format("{0}{1}{2}{3}", goldPrintString(MonthGoldLow), "t ~ ", goldPrintString(MonthGoldHigh), "t");
     }
 
     private void LoanUpdate()

@@ -510,7 +510,7 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
     private MintegralSDK mintegralSDK;
     private int lastKPlusAdvNumber;
 
-    private Queue<JSONNode> skdRewardMessgeQueue = new Queue<JSONNode>();
+    private Queue<JSONNode> sdkRewardMessageQueue = new Queue<JSONNode>();
 
     // Use this for initialization
     void Start()
@@ -651,16 +651,16 @@ public partial class GameManager : Nas.EventHandler, IStoreListener
         if (result.errorCode == 0 )
         {
 
-            JSONNode Temp = result.content["data"];
+            JSONNode node = result.content["data"];
 
-            int key =  (int)(Temp["GameMoney"]);
+            int gameMoney =  (int)(node["GameMoney"]);
 
-            int key2 = (int)(Temp["Diamond"]);
+            int diamond = (int)(node["Diamond"]);
 
-            int key333 = (int)(Temp["UniNatianCnt"]);//유니세이브 카운트
+            int uniNatianCnt = (int)(node["UniNatianCnt"]);//유니세이브 카운트
 
 
-            int key4 = (int)(Temp["AssiMaxLv"]);//비서레벨
+            int assiMaxLv = (int)(node["AssiMaxLv"]);//비서레벨
 
 
         }

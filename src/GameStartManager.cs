@@ -56,13 +56,13 @@ public class GameStartManager : MonoBehaviour
 
         // Reads CSV rows 1035 to 1076 (42 rows) from the "Taiwan" column; the table needs at least
         // 1077 rows or indexing throws.
-        for (int str = 0; str <= 41; str++)
+        for (int i = 0; i <= 41; i++)
         {
             
-            TextData[str] = data[str + 1035]["Taiwan"].ToString();
+            TextData[i] = data[i + 1035]["Taiwan"].ToString();
 
             // An "@" in the text data marks a line break.
-            TextData[str] = TextData[str].Replace("@", "\n");
+            TextData[i] = TextData[i].Replace("@", "\n");
         }
         
 		// The server requester and device id are set only after this 3-second delay, so GameStart
@@ -87,7 +87,7 @@ public class GameStartManager : MonoBehaviour
 			 string userName = PlayerPrefs.GetString("UserName", string.Empty);
 			 string userKey = PlayerPrefs.GetString("UserKey", string.Empty);
 
-			 miniServerRequester.RequestLogin(userId,userKey,new Action<MiniServerRequester.MiniServerResult>(LoginCallBack));
+			 miniServerRequester.RequestLogin(userId,userKey,LoginCallBack);
 		}
 	}
 
@@ -108,7 +108,7 @@ public class GameStartManager : MonoBehaviour
 		// The client makes its own 32-character key and sends it with the registration; the key
 		// the server returns is what gets stored.
 		string userKey = miniServerRequester.GenerateHash(32);
-		miniServerRequester.RequestRegister(deviceId, userKey, userName,new Action<MiniServerRequester.MiniServerResult>(RegistCallBack));
+		miniServerRequester.RequestRegister(deviceId, userKey, userName,RegistCallBack);
     }
 
 	void RegistCallBack(MiniServerRequester.MiniServerResult result)
@@ -126,7 +126,7 @@ public class GameStartManager : MonoBehaviour
 			PlayerPrefs.SetString("UserName", userName);
 
 			InputName.SetActive(false);
-			miniServerRequester.RequestLogin(userId,userKey,new Action<MiniServerRequester.MiniServerResult>(LoginCallBack));
+			miniServerRequester.RequestLogin(userId,userKey,LoginCallBack);
 
 		}
 		else
@@ -151,7 +151,7 @@ public class GameStartManager : MonoBehaviour
 
 			string userID = (string)result.content["usrID"];
 
-			miniServerRequester.RequestLoadData(userID,ticket,new Action<MiniServerRequester.MiniServerResult>(LoadDataCallBack));
+			miniServerRequester.RequestLoadData(userID,ticket,LoadDataCallBack);
             LoadingImage.SetActive(true);
 		}
 		else

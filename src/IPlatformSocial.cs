@@ -23,7 +23,7 @@ public class GamecenterSocial : IPlatformSocial
         {
             // Authenticate runs only when not yet signed in; calling it again after a success does
             // nothing.
-            Social.localUser.Authenticate(new System.Action<bool>(HandleAuthenticated));
+            Social.localUser.Authenticate(HandleAuthenticated);
         }
     }
 
@@ -33,14 +33,14 @@ public class GamecenterSocial : IPlatformSocial
         if (isSuccess)
         {
             // Friends and achievements load only after a successful sign-in.
-            Social.localUser.LoadFriends(HandleFriensLoaded);
+            Social.localUser.LoadFriends(HandleFriendsLoaded);
             Social.LoadAchievements(HandleAchievementsLoaded);
 
             Debug.Log("Gamecenter id : :" + Social.localUser.id);
         }
     }
 
-    void HandleFriensLoaded(bool isSuccess)
+    void HandleFriendsLoaded(bool isSuccess)
     {
     }
 

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Scenes;
 
-// The game day (issue 5): houses, money, gems and the paid boosts, through dayUpdate and the dialogs.
+// The game day: houses, money, gems and the paid boosts, through dayUpdate and the dialogs.
 public class DayTests : SceneTest
 {
     // Presses the dialog's buttons (GameManager methods with their arguments), then runs one

@@ -4,7 +4,7 @@ using UnityEngine;
 using Xunit;
 using static Scenes;
 
-// The game day's companies, countries and land, illuminati, auction and story events (issue 6).
+// The game day's companies, countries and land, illuminati, auction and story events.
 public class WorldTests : SceneTest
 {
     // A play scene after its first day (day 2); each Wait(1) then passes one more day.
